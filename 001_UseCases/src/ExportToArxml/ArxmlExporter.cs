@@ -302,7 +302,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             if (!string.IsNullOrEmpty(fileName)) return fileName;
 
-            return EaElementTools.GetDefaultFileName(eaElement, withExtension: true);
+            return EaElementTools.GetDefaultFileName(eaElement, withDirectory: true);
         }
 
         private static ArXml.ArPackage GetArPackage(ArXml.Autosar autosar, Package eaPackage, Repository repository)

@@ -17,7 +17,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             element.Category = "ARRAY";
 
-            string dynamicArraySizeProfile = GetTaggedValueValue(eaElement, "Dynamic Array Size Profile");
+            string dynamicArraySizeProfile = EaElementTools.GetTaggedValueValue(eaElement, "Dynamic Array Size Profile");
             if (!string.IsNullOrEmpty(dynamicArraySizeProfile)) element.DynamicArraySizeProfile = Constants.MapDynamicArraySizeProfileFromEaToArxml[dynamicArraySizeProfile];
 
             foreach (Element eaChild in eaElement.Elements)
@@ -26,13 +26,13 @@ namespace Alea.UseCases.Export.ExportToArxml
                 {
                     ExportCommon.AddBaseProperties(element.Element, eaChild);
 
-                    string handling = GetTaggedValueValue(eaElement, "Dynamic Array Size Handling");
+                    string handling = EaElementTools.GetTaggedValueValue(eaElement, "Dynamic Array Size Handling");
                     if (!string.IsNullOrEmpty(handling)) element.Element.ArraySizeHandling = Constants.MapArraySizeHandlingFromEaToArxml[handling];
 
-                    string semantics = GetTaggedValueValue(eaElement, "Size Semantic");
+                    string semantics = EaElementTools.GetTaggedValueValue(eaElement, "Size Semantic");
                     if (!string.IsNullOrEmpty(semantics)) element.Element.ArraySizeSemantics = Constants.MapArraySizeSemanticsFromEaToArxml[semantics];
 
-                    string size = GetTaggedValueValue(eaElement, "Size");
+                    string size = EaElementTools.GetTaggedValueValue(eaElement, "Size");
                     if (!string.IsNullOrEmpty(size)) element.Element.MaxNumberOfElements = size;
 
                     var infos = EaElementLink.GetLinkedEaElementInfos(eaChild, eaRepository, "Usage");
@@ -45,7 +45,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                         switch (info01)
                         {
                             case "Alea::Application Primitive Data Type":
-                                string goal = GetTaggedValueValue(infos[0].EaElement, "Category");
+                                string goal = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
                                 switch (goal)
                                 {
                                     case "Value":
@@ -76,7 +76,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         /// </summary>
         private static void AddSwDataDefProps(Element eaElement, ArXml.ApplicationDataTypeBase element)
         {
-            string calibrationAccessEaValue = GetTaggedValueValue(eaElement, "Calibration Access");
+            string calibrationAccessEaValue = EaElementTools.GetTaggedValueValue(eaElement, "Calibration Access");
             if (string.IsNullOrEmpty(calibrationAccessEaValue)) return;
 
             element.SwDataDefProps = new ArXml.SwDataDefProps();

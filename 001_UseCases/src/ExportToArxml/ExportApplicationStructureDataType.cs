@@ -41,7 +41,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                                 arChild.TypeTref.Dest = "APPLICATION-ARRAY-DATA-TYPE";
                                 break;
                             case "Alea::Application Primitive Data Type":
-                                string goal = GetTaggedValueValue(infos[0].EaElement, "Category");
+                                string goal = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
                                 switch (goal)
                                 {
                                     case "Boolean":
@@ -71,7 +71,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         /// </summary>
         private static void AddSwDataDefProps(Element eaElement, ArXml.ApplicationDataTypeBase element)
         {
-            string calibrationAccessEaValue = GetTaggedValueValue(eaElement, "Calibration Access");
+            string calibrationAccessEaValue = EaElementTools.GetTaggedValueValue(eaElement, "Calibration Access");
             if (string.IsNullOrEmpty(calibrationAccessEaValue)) return;
 
             element.SwDataDefProps = new ArXml.SwDataDefProps();

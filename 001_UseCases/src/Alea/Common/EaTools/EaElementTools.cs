@@ -9,7 +9,7 @@ using Alea.Common.SystemTools;
 
 namespace Alea.Common.EaTools
 {
-    abstract class EaElementTools
+    static class EaElementTools
     {
         public static EA.Package GetPackage(EA.Element eaElement, EA.Repository eaRepository)
         {
@@ -60,7 +60,7 @@ namespace Alea.Common.EaTools
             return eaElement.Genfile;
         }
 
-        public static List<string> GetAttributeNames(EA.Element eaElement)
+        public static List<string> GetAttributeNames(this EA.Element eaElement)
         {
             List<string> eaAttributeNames = new List<string>();
             foreach (EA.Attribute eaAttribute in eaElement.Attributes)
@@ -98,7 +98,7 @@ namespace Alea.Common.EaTools
         }
 
 
-        public static String GetUuid(EA.Element eaElement)
+        public static String GetUuid(this EA.Element eaElement)
         {
             EA.TaggedValue eaUuid = GetTaggedValue(eaElement, "Uuid");
             if (eaUuid == null)
@@ -132,7 +132,7 @@ namespace Alea.Common.EaTools
             return eaTaggedValue.Value;
         }
 
-        public static void SetTaggedValue(EA.Element eaElement, String taggedValueName, String value, ReportMode reportMode = ReportMode.DontReport)
+        public static void SetTaggedValue(this EA.Element eaElement, String taggedValueName, String value, ReportMode reportMode = ReportMode.DontReport)
         {
             EA.TaggedValue eaTaggedValue = GetTaggedValue(eaElement, taggedValueName);
 
@@ -179,7 +179,7 @@ namespace Alea.Common.EaTools
             return null;
         }
 
-        public static string GetTaggedValueValue(EA.Element eaElement, string taggedValueName)
+        public static string GetTaggedValueValue(this EA.Element eaElement, string taggedValueName)
         {
             EA.TaggedValue eaTaggedValue = EaElementTools.GetTaggedValue(eaElement, taggedValueName);
             if (eaTaggedValue == null)
@@ -189,7 +189,7 @@ namespace Alea.Common.EaTools
         }
 
 
-        public static String GetElementPath(EA.Element eaElement, EA.Repository repository)
+        public static String GetElementPath(this EA.Element eaElement, EA.Repository repository)
         {
             String path = String.Empty;
             // go up the model tree of elements
@@ -354,7 +354,7 @@ namespace Alea.Common.EaTools
             }
         }
 
-        internal static void SetUuid(EA.Element eaElement, string uuid)
+        internal static void SetUuid(this EA.Element eaElement, string uuid)
         {
             if (uuid == null)
                 SetTaggedValue(eaElement, "Uuid", "Uuid not set", ReportMode.DontReport);
@@ -477,7 +477,7 @@ namespace Alea.Common.EaTools
             return null;
         }
 
-        internal static void UpdateName(EA.Element eaElement, string name, ReportMode report)
+        internal static void UpdateName(this EA.Element eaElement, string name, ReportMode report)
         {
             if (name != eaElement.Name)
             {
@@ -499,7 +499,7 @@ namespace Alea.Common.EaTools
             }
         }
 
-        internal static EA.Element CreateNewEaElementAndConnect(string name, string type, EA.Collection eaElementsCollection, EA.Element eaSupplierElement, string connectorType, string connectorStereotype = "", ReportMode report = ReportMode.Report)
+        internal static EA.Element CreateNewEaElementAndConnect(this string name, string type, EA.Collection eaElementsCollection, EA.Element eaSupplierElement, string connectorType, string connectorStereotype = "", ReportMode report = ReportMode.Report)
         {
             EA.Element eaService = eaElementsCollection.AddNew(name, type);
             eaService.Update();
@@ -509,7 +509,7 @@ namespace Alea.Common.EaTools
             return eaService;
         }
 
-        internal static EA.Element CreateNewEaElement(string name, string type, EA.Collection eaElementsCollection, ReportMode report = ReportMode.Report)
+        internal static EA.Element CreateNewEaElement(this string name, string type, EA.Collection eaElementsCollection, ReportMode report = ReportMode.Report)
         {
             EA.Element eaService = eaElementsCollection.AddNew(name, type);
             eaService.Update();
@@ -521,7 +521,7 @@ namespace Alea.Common.EaTools
         /// <summary>
         /// Create a new Connection between Elements, if not already existing
         /// </summary>
-        internal static bool ConnectEaElements(EA.Element eaClientElement, EA.Element eaSupplierElement, string connectorType, string connectorStereotype = "", ReportMode report = ReportMode.Report)
+        internal static bool ConnectEaElements(this EA.Element eaClientElement, EA.Element eaSupplierElement, string connectorType, string connectorStereotype = "", ReportMode report = ReportMode.Report)
         {
             if (!IsConnectorAlreadyExisting(eaClientElement, eaSupplierElement, connectorType, connectorStereotype))
             {

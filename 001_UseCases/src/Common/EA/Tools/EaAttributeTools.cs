@@ -5,7 +5,7 @@ using Alea.Common.SystemTools;
 
 namespace Alea.Common.EaTools
 {
-    public abstract class EaAttributeTools
+    public static class EaAttributeTools
     {
 
         public static void SetTaggedValue(EA.Attribute eaAttribute, string taggedValueName, string value, bool createNewIfNotExists = false) {
@@ -31,7 +31,7 @@ namespace Alea.Common.EaTools
             return tagValue.Value;
         }
 
-        public static string GetTaggedValueValue(EA.Attribute eaAttribute, string taggedValueName) {
+        public static string GetTaggedValueValue(this EA.Attribute eaAttribute, string taggedValueName) {
             AttributeTag tagValue = GetTaggedValue(eaAttribute, taggedValueName);
             if (tagValue == null) {
                 return null;
@@ -57,7 +57,7 @@ namespace Alea.Common.EaTools
             CreateNewTaggedValue(eaAttribute, "Uuid", uuid);
         }
 
-        public static string GetUuid(EA.Attribute eaAttribute) {
+        public static string GetUuid(this EA.Attribute eaAttribute) {
             AttributeTag tagValue = GetTaggedValue(eaAttribute, "Uuid");
             if (tagValue == null) {
                 return StringTools.TrimGuid(eaAttribute.AttributeGUID);

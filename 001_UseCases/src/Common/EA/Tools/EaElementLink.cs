@@ -13,23 +13,23 @@ namespace Alea.Common.EaTools {
         public string FQStereotype { get; set; }
     }
 
-    abstract class EaElementLink {
+    static class EaElementLink {
         private static readonly Dictionary<int, List<LinkedEaElementInfo>> linkedEaElementInfoCache
             = new Dictionary<int, List<LinkedEaElementInfo>>();
 
         public static void ClearCache() {
             linkedEaElementInfoCache.Clear();
         }
-        public static LinkedEaElementInfo GetProvidedEaElementInfo(Element eaElement, Repository eaRepository) {
+        public static LinkedEaElementInfo GetProvidedEaElementInfo(this Element eaElement, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Realisation", string.Empty);
         }
-        public static LinkedEaElementInfo GetProvidedEaElementInfo(Element eaElement, string supplierFQStereotype, Repository eaRepository) {
+        public static LinkedEaElementInfo GetProvidedEaElementInfo(this Element eaElement, string supplierFQStereotype, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Realisation", string.Empty, supplierFQStereotype);
         }
-        public static LinkedEaElementInfo GetRequiredEaElementInfo(Element eaElement, Repository eaRepository) {
+        public static LinkedEaElementInfo GetRequiredEaElementInfo(this Element eaElement, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Usage", string.Empty);
         }
-        public static LinkedEaElementInfo GetUsedEaElementInfo(Element eaElement, Repository eaRepository) {
+        public static LinkedEaElementInfo GetUsedEaElementInfo(this Element eaElement, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Usage", string.Empty);
         }
 
@@ -37,12 +37,12 @@ namespace Alea.Common.EaTools {
             return GetLinkedEaElementInfos(eaElement, eaRepository, "Usage");
         }
 
-        public static LinkedEaElementInfo GetRealizedEaElementInfo(Element eaElement, string supplierFQStereotype, Repository eaRepository) {
+        public static LinkedEaElementInfo GetRealizedEaElementInfo(this Element eaElement, string supplierFQStereotype, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Realisation", string.Empty, supplierFQStereotype);
         }
 
 
-        public static LinkedEaElementInfo GetUsedEaElementInfo(Element eaElement, string supplierFQStereotype, Repository eaRepository) {
+        public static LinkedEaElementInfo GetUsedEaElementInfo(this Element eaElement, string supplierFQStereotype, Repository eaRepository) {
             return GetLinkedEaElementInfo(eaElement, eaRepository, "Usage", string.Empty, supplierFQStereotype);
         }
 
@@ -61,7 +61,7 @@ namespace Alea.Common.EaTools {
             return null;
         }
 
-        public static LinkedEaElementInfo GetLinkedEaElementInfo(Element eaElement, Repository eaRepository, string peerElementFQStereotype) {
+        public static LinkedEaElementInfo GetLinkedEaElementInfo(this Element eaElement, Repository eaRepository, string peerElementFQStereotype) {
             foreach (Connector eaConnector in eaElement.Connectors) {
                 if (eaConnector.Type != "Connector") continue;
                 if (eaConnector.FQStereotype != "Alea::AUTOSAR Connector") continue;
@@ -86,7 +86,7 @@ namespace Alea.Common.EaTools {
             }
             return null;
         }
-        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(Element eaElement, Repository eaRepository, List<string> peerElementFQStereotypes) {
+        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(this Element eaElement, Repository eaRepository, List<string> peerElementFQStereotypes) {
             var peerElementInfos = new List<LinkedEaElementInfo>();
             foreach (Connector eaConnector in eaElement.Connectors) {
                 if (eaConnector.Type != "Connector") continue;
@@ -112,7 +112,7 @@ namespace Alea.Common.EaTools {
             return peerElementInfos;
         }
 
-        public static LinkedEaElementInfo GetLinkedEaElementInfo(Element eaElement, Repository eaRepository
+        public static LinkedEaElementInfo GetLinkedEaElementInfo(this Element eaElement, Repository eaRepository
             , string connectorType, string connectorFQStereotype
             , string supplierFQStereotype) {
 
@@ -145,7 +145,7 @@ namespace Alea.Common.EaTools {
             }
             return null;
         }
-        public static LinkedEaElementInfo GetLinkedEaElementInfo(Element eaElement, Repository eaRepository
+        public static LinkedEaElementInfo GetLinkedEaElementInfo(this Element eaElement, Repository eaRepository
             , string connectorType = "Connector"
             , string connectorStereotype = "Alea::AUTOSAR Connector") {
 
@@ -176,7 +176,7 @@ namespace Alea.Common.EaTools {
             }
             return null;
         }
-        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(Element eaElement, Repository eaRepository
+        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(this Element eaElement, Repository eaRepository
              , string connectorType) {
 
             if (linkedEaElementInfoCache.ContainsKey(eaElement.ElementID)) {
@@ -205,7 +205,7 @@ namespace Alea.Common.EaTools {
             return linkedEaElementInfos;
         }
 
-        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(Element eaElement, Repository eaRepository
+        public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(this Element eaElement, Repository eaRepository
              , string connectorType, string peerFqStereotype) {
 
             var linkedEaElementInfos = new List<LinkedEaElementInfo>();

@@ -16,7 +16,7 @@ namespace Alea.UseCases.Export.ExportToSystemResources
     {
         public static void ExportSoftwareElements(Repository eaRepository)
         {
-            var eaProject = eaRepository.ChooseProject();
+            var eaProject = OtherEaTools.ChooseProject(eaRepository);
             if (eaProject == null)
             {
                 return;

@@ -24,7 +24,7 @@ namespace Alea.UseCases.Export.ExportToVisio
         {
             EaElementLink.ClearCache();
 
-            var eaProject = eaRepository.ChooseProject();
+            var eaProject = OtherEaTools.ChooseProject(eaRepository);
             if (eaProject == null)
             {
                 return;

@@ -107,7 +107,7 @@ namespace Alea.UseCases.Export.ExportToArxml
           if (eaDefault.Contains("to".ToString()))
           {
             // range
-            string[] range = eaDefault.Split(new string[] { "to" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] range = eaDefault.Split(new string[] { "to" }, global::System.StringSplitOptions.RemoveEmptyEntries);
             string l = range[0].Trim();
             string r = range[1].Trim();
 

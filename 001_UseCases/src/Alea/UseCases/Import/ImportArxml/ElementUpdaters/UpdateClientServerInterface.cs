@@ -9,6 +9,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
     using ArXml;
 
     using EA;
+    using Element = EA.Element;
 
     internal class UpdateClientServerInterface : UpdateBase
     {

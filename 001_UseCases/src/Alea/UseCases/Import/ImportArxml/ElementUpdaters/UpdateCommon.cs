@@ -6,6 +6,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
     using ArXml;
 
     using EA;
+    using Element = EA.Element;
 
     using Constants = Alea.Common.Other.Constants;
 
@@ -142,7 +143,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
         private static void AddAllElementsToBeConnected(Element eaElement, SwDataDefPropsConditional swDataDefPropsConditional)
         {
-            var references = new System.Collections.Generic.List<Reference>();
+            var references = new global::System.Collections.Generic.List<Reference>();
             references.Add(swDataDefPropsConditional.BaseTypeRef);
             references.Add(swDataDefPropsConditional.CompuMethodRef);
             references.Add(swDataDefPropsConditional.DataConstrRef);

@@ -122,11 +122,11 @@ namespace Alea.UseCases.Import.ImportArxml
             return null;
         }
 
-        public static System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase> Updaters
+        public static global::System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase> Updaters
         {
             get;
             private set;
-        } = new System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase>()
+        } = new global::System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase>()
         {
             { "Application Array Data Type"        , new UpdateApplicationArrayDataType()     },
             { "Application Structure Data Type"    , new UpdateApplicationStructureDataType() },

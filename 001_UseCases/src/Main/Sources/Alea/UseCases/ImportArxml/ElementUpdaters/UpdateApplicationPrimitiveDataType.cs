@@ -1,7 +1,6 @@
 using ArXml;
 using Alea.Common.EaTools;
 using EA;
-using static ALRteXml.Rte;
 using Alea.UseCases.Import.ImportArxml.ConnectorUpdaters;
 
 namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
