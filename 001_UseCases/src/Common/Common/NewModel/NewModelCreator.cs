@@ -32,7 +32,7 @@ namespace Alea.UseCases.Other.Model
 			Alea.Properties.Settings.Default.NewModelRecentFolder = sfdlg.FileName;
 			Alea.Properties.Settings.Default.Save();
 
-			var source = string.Format(@"{0}\Resources\AleaModelTemplate.qea", AssemblyTools.GetCurrentAssemblyDirectory());
+			var source = System.IO.Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "AleaModelTemplate.qea");
 			var targetFilePath = sfdlg.FileName;
 			FileSystemTools.DeleteFileIfExists(targetFilePath);
 			System.IO.File.Copy(source, targetFilePath);
