@@ -494,11 +494,11 @@ namespace ArXml {
     public partial class CompositionSwComponentType : Element {
         [XmlArray("COMPONENTS")]
         [XmlArrayItem(typeof(SwComponentPrototype), ElementName = "SW-COMPONENT-PROTOTYPE")]
-        public List<SwComponentPrototype> Components { get; set; }
+        public List<SwComponentPrototype> Components { get; set; } = new List<SwComponentPrototype>();
 
         [XmlArray("CONNECTORS")]
         [XmlArrayItem(typeof(AssemblySwConnector), ElementName = "ASSEMBLY-SW-CONNECTOR")]
-        public List<AssemblySwConnector> Connectors { get; set; }
+        public List<AssemblySwConnector> Connectors { get; set; } = new List<AssemblySwConnector>();
     }
 
     [global::System.Serializable()]

@@ -81,8 +81,11 @@ namespace EA
 
         public void WriteOutput(string Name, string String, int ID)
         {
-            CreateOutputTab(Name);
-            outputs[Name].AppendLine(String);
+            lock (outputs)
+            {
+                CreateOutputTab(Name);
+                outputs[Name].AppendLine(String);
+            }
             OutputWritten?.Invoke(Name, String);
         }
 

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
+using Alea.UseCases.Import.ImportArxml;
 using Alea.UseCases.Other.Layout;
 using Alea.UseCases.Other.Misc;
 using Alea.UseCases.Other.Model;
@@ -35,6 +36,7 @@ namespace Alea
             { Constants.menuItemAddApplicationPackage, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsProjectAndHasNoApplicationSiblings, Click = ItemAdder.AddApplication } },
             { Constants.menuItemAddBootloaderPackage, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsProjectAndHasNoBootloaderSiblings, Click = ItemAdder.AddBootloader } },
             { Constants.menuItemAddAutosarRoot, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsApplicationOrBootloaderAndHasNoAutosarRootSiblings, Click = ItemAdder.AddAutosarRoot } },
+            { Constants.menuItemImportArxmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlImporter.Import } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };
