@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
 using Alea.UseCases.Import.ImportArxml;
+using Alea.UseCases.Other.Check;
 using Alea.UseCases.Other.Layout;
 using Alea.UseCases.Other.Misc;
 using Alea.UseCases.Other.Model;
@@ -37,6 +38,9 @@ namespace Alea
             { Constants.menuItemAddBootloaderPackage, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsProjectAndHasNoBootloaderSiblings, Click = ItemAdder.AddBootloader } },
             { Constants.menuItemAddAutosarRoot, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsApplicationOrBootloaderAndHasNoAutosarRootSiblings, Click = ItemAdder.AddAutosarRoot } },
             { Constants.menuItemImportArxmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlImporter.Import } },
+            { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = r => Checker.CheckEaElement(r, false) } },
+            { Constants.menuItemCheckEaPackage, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = Checker.CheckEaPackage } },
+            { Constants.menuItemCheckProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = Checker.CheckEaProject } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };
@@ -44,6 +48,7 @@ namespace Alea
         /// <summary>The items of a diagram's menu.</summary>
         private static readonly Dictionary<string, MenuItem> DiagramItems = new Dictionary<string, MenuItem>
         {
+            { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = r => EaElementTools.GetSelectedDiagramElement(r) != null, Click = r => Checker.CheckEaElement(r, true) } },
             { Constants.menuItemArrangePorts, new MenuItem { IsEnabled = CurrentDiagramSelection.IsSoftwareElement, Click = Layouter.ArrangePorts } },
         };
 

@@ -10,7 +10,7 @@ namespace Alea.UseCases.Other.Check
 	{
 		internal static void WriteReport(string projectName, int numberOfCheckedElements)
 		{
-			var source = string.Format(@"{0}\Resources\AleaModelCheckingReport.dotx", AssemblyTools.GetCurrentAssemblyDirectory());
+			var source = System.IO.Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "AleaModelCheckingReport.dotx");
 			if(!System.IO.File.Exists(source))
 			{
 				EaConsole.Output(string.Format("Error: File {0} is not existing. ", source));
