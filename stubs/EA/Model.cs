@@ -183,7 +183,7 @@ namespace EA
 
         public int ConnectorID { get; internal set; }
         public string ConnectorGUID { get; } = NewGuid();
-        public string Type { get; set; } = "Association";
+        public string Type { get; set; } = "Connector";
         public int ClientID { get; set; }
         public int SupplierID { get; set; }
         public string Direction { get; set; } = "Source -> Destination";

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
+using Alea.UseCases.Export.ExportToArxml;
 using Alea.UseCases.Import.ImportArxml;
 using Alea.UseCases.Other.Check;
 using Alea.UseCases.Other.Layout;
@@ -41,6 +42,9 @@ namespace Alea
             { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = r => Checker.CheckEaElement(r, false) } },
             { Constants.menuItemCheckEaPackage, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = Checker.CheckEaPackage } },
             { Constants.menuItemCheckProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = Checker.CheckEaProject } },
+            { Constants.menuItemExportEaElementToArxml, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = ArxmlExporter.ExportEaElementToArxml } },
+            { Constants.menuItemGenerateArxmlFilesFromEaPackage, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlExporter.ExportEaPackageToArxml } },
+            { Constants.menuItemGenerateArxmlFilesFromProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = ArxmlExporter.ExportProjectToArxml } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };

@@ -302,7 +302,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             if (!string.IsNullOrEmpty(fileName)) return fileName;
 
-            return EaElementTools.GetDefaultFileName(eaElement, withDirectory: true);
+            return EaElementTools.GetDefaultFileName(eaElement, withDirectory: true) ?? "Default.arxml";
         }
 
         private static ArXml.ArPackage GetArPackage(ArXml.Autosar autosar, Package eaPackage, Repository repository)
@@ -362,7 +362,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             foreach (KeyValuePair<string, ArXml.Autosar> kv in autosarFiles)
             {
-                string filename = targetFolder + @"\" + kv.Key;
+                string filename = System.IO.Path.Combine(targetFolder, kv.Key.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 FileHandling.SaveToFile(filename, kv.Value, false);
                 EaConsole.Output($"Information: Successfully wrote \"{filename}\".");
             }
@@ -383,7 +383,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 fileref.Arxml = s01;
             }
 
-            string filename = targetFolder + @"\" + name + ".dcf";
+            string filename = System.IO.Path.Combine(targetFolder, name + ".dcf");
             FileHandling.SaveToFile(filename, dcf, true);
             EaConsole.Output($"Information: Successfully wrote \"{filename}\".");
         }
@@ -393,7 +393,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         {
             DcfXml.Profile profile = new DcfXml.Profile();
 
-            string filename = targetFolder + @"\ProfileSettings.xml";
+            string filename = System.IO.Path.Combine(targetFolder, "ProfileSettings.xml");
             FileHandling.SaveToFile(filename, profile, true);
             EaConsole.Output($"Information: Successfully wrote \"{filename}\".");
         }

@@ -42,7 +42,8 @@ namespace Alea.UseCases.Other.Check
                 }
                 catch (Exception exception)
                 {
-                    EaConsole.Output($"Error: The {_eaElements[i].StereotypeEx} {_eaElements[i].Name} could not be checked ({exception.Message}). ", _eaElements[i]);
+                    var severity = _abortMode == AbortMode.Abort ? "Error" : "Warning";
+                    EaConsole.Output($"{severity}: The {_eaElements[i].StereotypeEx} {_eaElements[i].Name} could not be checked ({exception.Message}). ", _eaElements[i]);
                     if (_abortMode == AbortMode.Abort) return;
                 }
             }
