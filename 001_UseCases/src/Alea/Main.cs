@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
 using Alea.UseCases.Export.ExportToArxml;
+using Alea.UseCases.Import.ImportALRteXml;
 using Alea.UseCases.Import.ImportArxml;
 using Alea.UseCases.Other.Check;
 using Alea.UseCases.Other.Layout;
@@ -39,6 +40,7 @@ namespace Alea
             { Constants.menuItemAddBootloaderPackage, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsProjectAndHasNoBootloaderSiblings, Click = ItemAdder.AddBootloader } },
             { Constants.menuItemAddAutosarRoot, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsApplicationOrBootloaderAndHasNoAutosarRootSiblings, Click = ItemAdder.AddAutosarRoot } },
             { Constants.menuItemImportArxmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlImporter.Import } },
+            { Constants.menuItemImportALRteXmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ALRteImporter.Import } },
             { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = r => Checker.CheckEaElement(r, false) } },
             { Constants.menuItemCheckEaPackage, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = Checker.CheckEaPackage } },
             { Constants.menuItemCheckProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = Checker.CheckEaProject } },
