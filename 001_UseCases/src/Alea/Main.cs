@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
 using Alea.UseCases.Export.ExportToArxml;
+using Alea.UseCases.Export.ExportToVisio;
 using Alea.UseCases.Import.ImportALRteXml;
 using Alea.UseCases.Import.ImportArxml;
 using Alea.UseCases.Other.Check;
@@ -47,6 +48,7 @@ namespace Alea
             { Constants.menuItemExportEaElementToArxml, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = ArxmlExporter.ExportEaElementToArxml } },
             { Constants.menuItemGenerateArxmlFilesFromEaPackage, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlExporter.ExportEaPackageToArxml } },
             { Constants.menuItemGenerateArxmlFilesFromProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = ArxmlExporter.ExportProjectToArxml } },
+            { Constants.menuItemSynchronizeVisio, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = VisioExporter.SynchronizeVisio } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };

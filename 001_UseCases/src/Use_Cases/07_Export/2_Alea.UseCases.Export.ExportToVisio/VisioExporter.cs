@@ -64,7 +64,7 @@ namespace Alea.UseCases.Export.ExportToVisio
             CopyGuidToTagUuid(eaApplicationSoftwareElements);
             CopyGuidToTagUuid(eaBootloaderSoftwareElements);
 
-            var filePath = targetFolder + "\\" + String.Format("SWAD_{0}.vsdx", eaProject.Name);
+            var filePath = Path.Combine(targetFolder, String.Format("SWAD_{0}.vsdx", eaProject.Name));
             var visioDocument = OpenVisioFile(filePath);
             if (visioDocument == null)
             {
@@ -137,10 +137,10 @@ namespace Alea.UseCases.Export.ExportToVisio
             {
                 FileSystemTools.CreateDirectoryFromFilePath(filePath);
 
-                visioApplication = (Application) Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00021A20-0000-0000-C000-000000000046")));
+                visioApplication = new Application();
                 EaConsole.Output($"Information: Open Visio file {filePath}...");
 
-                var templateFilePath = string.Format("{0}\\Resources\\LayeredSoftwareArchitectureTemplate.vstx", AssemblyTools.GetCurrentAssemblyDirectory());
+                var templateFilePath = Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "LayeredSoftwareArchitectureTemplate.vstx");
 
                 return OpenOrCreateVisioDocument(visioApplication, filePath, templateFilePath);
             }
