@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
 using Alea.UseCases.Export.ExportToArxml;
+using Alea.UseCases.Export.ExportToSystemResources;
 using Alea.UseCases.Export.ExportToVisio;
 using Alea.UseCases.Import.ImportALRteXml;
 using Alea.UseCases.Import.ImportArxml;
@@ -49,6 +50,7 @@ namespace Alea
             { Constants.menuItemGenerateArxmlFilesFromEaPackage, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlExporter.ExportEaPackageToArxml } },
             { Constants.menuItemGenerateArxmlFilesFromProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = ArxmlExporter.ExportProjectToArxml } },
             { Constants.menuItemSynchronizeVisio, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = VisioExporter.SynchronizeVisio } },
+            { Constants.menuItemGenerateSystemResources, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = SystemResourcesExporter.ExportSoftwareElements } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };

@@ -76,16 +76,14 @@ namespace Alea.UseCases.Export.ExportToSystemResources
 
             FileSystemTools.DeleteFileIfExists(filePath);
 
-            var excelApp = (Excel.Application) Activator.CreateInstance(Marshal.GetTypeFromCLSID(
-                                                                            new Guid(
-                                                                                "00024500-0000-0000-C000-000000000046")));
+            var excelApp = new Excel.Application();
 
             if (excelApp == null)
             {
                 return;
             }
 
-            var templateFilePath = string.Format("{0}\\Resources\\SystemResources.xltx", AssemblyTools.GetCurrentAssemblyDirectory());
+            var templateFilePath = Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "SystemResources.xltx");
             if (!File.Exists(templateFilePath))
             {
                 EaConsole.Output($@"Error: File {templateFilePath} is not existing. ");
@@ -132,9 +130,9 @@ namespace Alea.UseCases.Export.ExportToSystemResources
                             Type.Missing, Type.Missing);
             workbook.Close(Type.Missing, Type.Missing, Type.Missing);
 
-            Marshal.ReleaseComObject(workbook);
+            if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
             excelApp.Quit();
-            Marshal.ReleaseComObject(excelApp);
+            if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             excelApp = null;
 
             Process.Start("Excel", $"\"{filePath}\"");
