@@ -14,6 +14,7 @@ using Alea.UseCases.Other.Check;
 using Alea.UseCases.Other.Layout;
 using Alea.UseCases.Other.Misc;
 using Alea.UseCases.Other.Model;
+using Alea.UseCases.Sync.SyncDoorsSwrs;
 using EA;
 
 namespace Alea
@@ -51,6 +52,7 @@ namespace Alea
             { Constants.menuItemGenerateArxmlFilesFromProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = ArxmlExporter.ExportProjectToArxml } },
             { Constants.menuItemSynchronizeVisio, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = VisioExporter.SynchronizeVisio } },
             { Constants.menuItemGenerateSystemResources, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = SystemResourcesExporter.ExportSoftwareElements } },
+            { Constants.menuItemSyncSoftwareRequirements, new MenuItem { IsEnabled = CurrentTreeSelection.IsProjectOrBelow, Click = DoorsSynchronizer.SyncSwrs } },
             { Constants.menuItemRemoveEmptyPackages, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = PackageRemover.RemoveEmptyEaPackages } },
             { Constants.menuItemFixUnderscores, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = NameCorrector.FixUnderscore } },
         };

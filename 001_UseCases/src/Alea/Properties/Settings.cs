@@ -31,6 +31,9 @@ namespace Alea.Properties
         [UserScopedSetting, DefaultSettingValue("")]
         public string RecentDxlScriptFilePath { get => (string)this[nameof(RecentDxlScriptFilePath)]; set => this[nameof(RecentDxlScriptFilePath)] = value; }
 
+        [UserScopedSetting, DefaultSettingValue(@"C:\Program Files\IBM\Rational\DOORS\9.6\bin\doors.exe")]
+        public string DoorsExecutablePath { get => (string)this[nameof(DoorsExecutablePath)]; set => this[nameof(DoorsExecutablePath)] = value; }
+
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool IgnoreNamingConventions { get => (bool)this[nameof(IgnoreNamingConventions)]; set => this[nameof(IgnoreNamingConventions)] = value; }
     }

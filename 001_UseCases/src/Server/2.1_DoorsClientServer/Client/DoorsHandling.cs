@@ -8,7 +8,7 @@ namespace Alea.Common.Doors
 
   abstract class DoorsHandling
   {
-    private const string DoorsExecutablePath = @"C:\Program Files\IBM\Rational\DOORS\9.6\bin\doors.exe";
+    private static string DoorsExecutablePath => Properties.Settings.Default.DoorsExecutablePath;
 
     internal static Process StartDoors( string filePathScript, string username, string password)
     {
