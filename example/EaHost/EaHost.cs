@@ -145,7 +145,10 @@ namespace EaHost
         public static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.Run(new HostForm(args.FirstOrDefault()));
+            var modelFile = args.Length > 0 ? System.IO.Path.GetFullPath(args[0]) : null;
+            // Like EA, the host runs in its own folder (where App.config's "doors.exe" is found).
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Application.Run(new HostForm(modelFile));
         }
     }
 }
