@@ -145,10 +145,7 @@ namespace EaHost
         public static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            var modelFile = args.Length > 0 ? System.IO.Path.GetFullPath(args[0]) : null;
-            // Like EA, the host runs in its own folder (where App.config's "doors.exe" is found).
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            Application.Run(new HostForm(modelFile));
+            Application.Run(new HostForm(args.FirstOrDefault()));
         }
     }
 }
