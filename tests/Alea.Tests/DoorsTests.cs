@@ -26,10 +26,10 @@ namespace Alea.Tests
             form.DialogResult = DialogResult.OK;
         };
 
-        private static Repository Sync(string module)
+        /// <summary>Runs the sync with the given DOORS program (the stand-in by default) on the module at the path.</summary>
+        private static Repository Sync(string modulePath, string doors = null)
         {
-            Alea.Properties.Settings.Default.DoorsExecutablePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "doors.exe");
-            var modulePath = TestModel.WriteTemp("SWRS.module", module);
+            Alea.Properties.Settings.Default.DoorsExecutablePath = doors ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "doors.exe");
             var repository = TestModel.Open(Model);
             repository.SetTreeSelection(TestModel.Package(repository, "Requirements"));
             using (new DialogDriver(Login(modulePath), DialogDriver.Press(DialogResult.OK)))
@@ -40,7 +40,7 @@ namespace Alea.Tests
         [Fact]
         public void SyncCreatesUpdatesAndDeletesTheRequirementsAfterTheDoorsModule()
         {
-            var repository = Sync("SWRS_2\tNew heading\tThe speed shall be shown.\nSWRS_1\tSpeed display\tThe speed shall be \"km/h\", or mph.\n");
+            var repository = Sync(TestModel.WriteTemp("SWRS.module", "SWRS_2\tNew heading\tThe speed shall be shown.\nSWRS_1\tSpeed display\tThe speed shall be \"km/h\", or mph.\n"));
 
             var requirements = TestModel.Package(repository, "Requirements").Elements.Cast<Element>().Where(e => e.Stereotype == "Software Requirement").ToList();
             Assert.Equal(new[] { "SWRS_1", "SWRS_2" }, requirements.Select(r => r.GetTaggedValueValue("DOORS Id")).OrderBy(i => i));
@@ -58,11 +58,7 @@ namespace Alea.Tests
         [Fact]
         public void AMissingModuleAbortsWithTheLoggedError()
         {
-            Alea.Properties.Settings.Default.DoorsExecutablePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "doors.exe");
-            var repository = TestModel.Open(Model);
-            repository.SetTreeSelection(TestModel.Package(repository, "Requirements"));
-            using (new DialogDriver(Login("/no/such/module"), DialogDriver.Press(DialogResult.OK)))
-                MainTests.Click(repository, Constants.menuItemSyncSoftwareRequirements);
+            var repository = Sync("/no/such/module");
 
             var output = repository.GetOutput("Alea");
             Assert.Contains("Error: Cannot open the module /no/such/module", output);
@@ -87,11 +83,7 @@ namespace Alea.Tests
             var log = Path.Combine(Path.GetTempPath(), "AleaDoorsScript");
             var doors = TestModel.WriteTemp("doors-writes-only-a-log", $"#!/bin/sh\necho \"2026-12-10 10:00:00 INFO Nothing exported\" > \"{log}\"\n");
             System.Diagnostics.Process.Start("chmod", $"+x \"{doors}\"").WaitForExit();
-            Alea.Properties.Settings.Default.DoorsExecutablePath = doors;
-            var repository = TestModel.Open(Model);
-            repository.SetTreeSelection(TestModel.Package(repository, "Requirements"));
-            using (new DialogDriver(Login("/any/module"), DialogDriver.Press(DialogResult.OK)))
-                MainTests.Click(repository, Constants.menuItemSyncSoftwareRequirements);
+            var repository = Sync("/any/module", doors);
 
             var output = repository.GetOutput("Alea");
             Assert.Contains("Information: Nothing exported", output);
