@@ -33,11 +33,7 @@ namespace EA
 
         public dynamic GetAt(short index) => items()[index];
 
-        public dynamic GetByName(string Name) => items().FirstOrDefault(item => ((dynamic)item).Name == Name);
-
         public void DeleteAt(short index, bool Refresh) => remove(items()[index]);
-
-        public void Delete(short index) => DeleteAt(index, false);
 
         public void Refresh() { }
 

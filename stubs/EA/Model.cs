@@ -39,8 +39,6 @@ namespace EA
     public class TaggedValue : Item
     {
         public string Value { get; set; } = string.Empty;
-        public string PropertyGUID { get; } = NewGuid();
-        public int ElementID { get; internal set; }
     }
 
     public class AttributeTag : TaggedValue { }
@@ -77,16 +75,15 @@ namespace EA
 
     public class Element : Item
     {
-        private readonly List<object> elements = new(), attributes = new(), methods = new(), tags = new(), diagrams = new();
+        private readonly List<object> elements = new(), attributes = new(), methods = new(), tags = new();
 
         internal Element(Repository repository)
         {
             ElementID = repository.Register(this);
             Elements = Collection.Of(elements, (n, t) => new Element(repository) { PackageID = PackageID, ParentID = ElementID }.Named<Element>(n, t, (e, v) => e.Type = v), repository.Forget);
             Attributes = Collection.Of(attributes, (n, t) => new Attribute(repository) { ParentID = ElementID, Pos = attributes.Count }.Named<Attribute>(n, t, (a, v) => a.Type = v));
-            Methods = Collection.Of(methods, (n, t) => new Method(repository) { ParentID = ElementID, Pos = methods.Count }.Named<Method>(n, t, (m, v) => m.ReturnType = v));
-            TaggedValues = Collection.Of(tags, (n, t) => new TaggedValue { Name = n ?? string.Empty, Value = t ?? string.Empty, ElementID = ElementID });
-            Diagrams = Collection.Of(diagrams, (n, t) => new Diagram(repository) { PackageID = PackageID, ParentID = ElementID, Name = n ?? string.Empty, Type = t });
+            Methods = Collection.Of(methods, (n, t) => new Method(repository) { ParentID = ElementID, Pos = methods.Count }.Named<Method>(n, t, (m, v) => { }));
+            TaggedValues = Collection.Of(tags, (n, t) => new TaggedValue { Name = n ?? string.Empty, Value = t ?? string.Empty });
             Connectors = new Collection(() => repository.ConnectorsOf(ElementID).Cast<object>().ToList(),
                 (n, t) => repository.AddConnector(new Connector { ClientID = ElementID }.Named<Connector>(n, t, (c, v) => c.Type = v)),
                 item => repository.RemoveConnector((Connector)item));
@@ -105,7 +102,6 @@ namespace EA
         public Collection Methods { get; }
         public Collection TaggedValues { get; }
         public Collection Connectors { get; }
-        public Collection Diagrams { get; }
 
         internal IEnumerable<Element> OwnElements => elements.Cast<Element>();
     }
@@ -138,13 +134,12 @@ namespace EA
         {
             MethodID = repository.NextId();
             TaggedValues = Collection.Of(tags, (n, t) => new MethodTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
-            Parameters = Collection.Of(parameters, (n, t) => new Parameter(MethodID, parameters.Count).Named<Parameter>(n, t, (p, v) => p.Type = v));
+            Parameters = Collection.Of(parameters, (n, t) => new Parameter(parameters.Count).Named<Parameter>(n, t, (p, v) => p.Type = v));
         }
 
         public int MethodID { get; }
         public string MethodGUID { get; } = NewGuid();
         public int ParentID { get; internal set; }
-        public string ReturnType { get; set; } = string.Empty;
         public int ClassifierID { get; set; }
         public int Pos { get; set; }
         public Collection Parameters { get; }
@@ -155,15 +150,13 @@ namespace EA
     {
         private readonly List<object> tags = new();
 
-        internal Parameter(int operationId, int position)
+        internal Parameter(int position)
         {
-            OperationID = operationId;
             Position = position;
             TaggedValues = Collection.Of(tags, (n, t) => new ParamTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
         }
 
         public string ParameterGUID { get; } = NewGuid();
-        public int OperationID { get; }
         public string Type { get; set; } = string.Empty;
         public string ClassifierID { get; set; } = "0";
         public string Kind { get; set; } = "in";
@@ -203,7 +196,6 @@ namespace EA
 
         public int DiagramID { get; }
         public int PackageID { get; internal set; }
-        public int ParentID { get; internal set; }
         public string Type { get; set; } = string.Empty;
         public Collection DiagramObjects { get; }
         public Collection SelectedObjects { get; }

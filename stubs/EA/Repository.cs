@@ -3,7 +3,7 @@
 // in the stand-in's own plain XML form (EA's .qea databases are read by EA alone):
 //   <Model><Package name= stereotype=> <Tag name= value=/> <Package/> <Diagram name=> <Object ref= left= right= top= bottom=/>
 //   <Element name= type= stereotype= alias= guid= notes=> <Tag/> <Attribute name= type= stereotype= default=/>
-//   <Method name= returnType= stereotype=> <Parameter name= type= kind=/> </Method> <Element/>
+//   <Method name= stereotype=> <Parameter name= type= kind=/> </Method> <Element/>
 //   <Connector type= stereotype= name= supplier="guid of the other end"/> </Element> </Package></Model>
 using System;
 using System.Collections.Generic;
@@ -103,8 +103,6 @@ namespace EA
             return true;
         }
 
-        public void CloseFile() => ConnectionString = string.Empty;
-
         internal int NextId() => ++lastId;
 
         internal int Register(Package package) { var id = NextId(); packages[id] = package; return id; }
@@ -175,7 +173,7 @@ namespace EA
             }
             foreach (var sub in xml.Elements("Method"))
             {
-                Method method = element.Methods.AddNew(string.Empty, Text(sub, "returnType"));
+                Method method = element.Methods.AddNew(string.Empty, string.Empty);
                 ReadItem(sub, method, method.TaggedValues);
                 foreach (var par in sub.Elements("Parameter"))
                 {
