@@ -34,6 +34,9 @@ namespace Alea
         private static bool IsModelOpenedAndPackageSelected(Repository eaRepository) =>
             OtherEaTools.IsModelOpened(eaRepository) && EaPackageTools.GetSelectedPackage(eaRepository) != null;
 
+        private static bool IsModelOpenedAndElementSelected(Repository eaRepository) =>
+            OtherEaTools.IsModelOpened(eaRepository) && EaElementTools.GetSelectedElement(eaRepository) != null;
+
         /// <summary>The items of the main menu and of the model tree's menu, in their order.</summary>
         private static readonly Dictionary<string, MenuItem> TreeItems = new Dictionary<string, MenuItem>
         {
@@ -44,10 +47,10 @@ namespace Alea
             { Constants.menuItemAddAutosarRoot, new MenuItem { IsEnabled = CurrentTreeSelection.ParentIsApplicationOrBootloaderAndHasNoAutosarRootSiblings, Click = ItemAdder.AddAutosarRoot } },
             { Constants.menuItemImportArxmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlImporter.Import } },
             { Constants.menuItemImportALRteXmlFile, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ALRteImporter.Import } },
-            { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = r => Checker.CheckEaElement(r, false) } },
+            { Constants.menuItemCheckEaElement, new MenuItem { IsEnabled = IsModelOpenedAndElementSelected, Click = r => Checker.CheckEaElement(r, false) } },
             { Constants.menuItemCheckEaPackage, new MenuItem { IsEnabled = IsModelOpenedAndPackageSelected, Click = Checker.CheckEaPackage } },
             { Constants.menuItemCheckProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = Checker.CheckEaProject } },
-            { Constants.menuItemExportEaElementToArxml, new MenuItem { IsEnabled = r => OtherEaTools.IsModelOpened(r) && EaElementTools.GetSelectedElement(r) != null, Click = ArxmlExporter.ExportEaElementToArxml } },
+            { Constants.menuItemExportEaElementToArxml, new MenuItem { IsEnabled = IsModelOpenedAndElementSelected, Click = ArxmlExporter.ExportEaElementToArxml } },
             { Constants.menuItemGenerateArxmlFilesFromEaPackage, new MenuItem { IsEnabled = CurrentTreeSelection.IsAutosarRootOrBelow, Click = ArxmlExporter.ExportEaPackageToArxml } },
             { Constants.menuItemGenerateArxmlFilesFromProject, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = ArxmlExporter.ExportProjectToArxml } },
             { Constants.menuItemSynchronizeVisio, new MenuItem { IsEnabled = OtherEaTools.IsModelOpened, Click = VisioExporter.SynchronizeVisio } },
