@@ -14,7 +14,7 @@ namespace EA
         public string Name { get; set; } = string.Empty;
         public string Notes { get; set; } = string.Empty;
         public string Alias { get; set; } = string.Empty;
-        public string StereotypeEx { get; set; } = string.Empty;
+        public virtual string StereotypeEx { get; set; } = string.Empty;
         public string FQStereotype => StereotypeEx;
         public string Stereotype
         {
@@ -67,7 +67,7 @@ namespace EA
         public Collection Packages { get; }
         public Collection Elements { get; }
         public Collection Diagrams { get; }
-        public new string StereotypeEx { get => Element.StereotypeEx; set => Element.StereotypeEx = value; }
+        public override string StereotypeEx { get => Element.StereotypeEx; set => Element.StereotypeEx = value; }
 
         internal IEnumerable<Package> SubPackages => packages.Cast<Package>();
         internal IEnumerable<Element> OwnElements => elements.Cast<Element>();

@@ -149,7 +149,6 @@ namespace EA
         private void ReadPackage(XElement xml, Package package, Dictionary<string, Element> refs, List<Action> pending)
         {
             ReadItem(xml, package, package.Element.TaggedValues);
-            package.StereotypeEx = Text(xml, "stereotype");
             foreach (var sub in xml.Elements("Package")) ReadPackage(sub, package.Packages.AddNew(string.Empty, string.Empty), refs, pending);
             foreach (var sub in xml.Elements("Element")) ReadElement(sub, package.Elements.AddNew(string.Empty, string.Empty), refs, pending);
             foreach (var sub in xml.Elements("Diagram"))
