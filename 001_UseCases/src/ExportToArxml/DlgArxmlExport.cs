@@ -40,9 +40,8 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             if (_eaPackage != null)
             {
-                var eaAutosarRoot = _eaPackage.StereotypeEx == Constants.StereotypeOfAUTOSARRootPackage ? _eaPackage
-                    : FindPackage.FindParent(_eaPackage, Constants.StereotypeOfAUTOSARRootPackage, _eaRepository)
-                      ?? FindPackage.FindByStereotype(Constants.StereotypeOfAUTOSARRootPackage, _eaPackage);
+                var eaAutosarRoot = FindPackage.FindParent(_eaPackage, Constants.StereotypeOfAUTOSARRootPackage, _eaRepository)
+                    ?? FindPackage.FindByStereotype(Constants.StereotypeOfAUTOSARRootPackage, _eaPackage);
                 ArxmlExporter.CreatePackageFile(eaAutosarRoot, autosarFiles);
             }
 

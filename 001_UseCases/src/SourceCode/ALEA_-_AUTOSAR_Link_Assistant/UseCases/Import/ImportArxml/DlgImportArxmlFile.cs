@@ -42,8 +42,7 @@ namespace Alea.UseCases.Import.ImportArxml
             _count = CountElements(autosar.ArPackages);
 
             ContentUpdater.ResetCounters();
-            var eaRootPackage = _eaPackage.StereotypeEx == Constants.StereotypeOfAUTOSARRootPackage
-                ? _eaPackage : FindPackage.FindParent(_eaPackage, Constants.StereotypeOfAUTOSARRootPackage, _eaRepository) ?? _eaPackage;
+            var eaRootPackage = FindPackage.FindParent(_eaPackage, Constants.StereotypeOfAUTOSARRootPackage, _eaRepository) ?? _eaPackage;
             foreach (Element eaElement in FindElement.FindAll(eaRootPackage, Constants.stereotypesForExport))
             {
                 AddByPath(eaElement.GetElementPath(_eaRepository) + "/" + eaElement.Name, eaElement);
