@@ -249,5 +249,16 @@ namespace Alea.Common.EaTools {
 
             return usedUnits;
         }
+
+        /// <summary>The EA-Elements that realize the element: the clients of the Realisations it is the supplier of.</summary>
+        public static List<Element> GetRealizingEaElements(this Element eaElement, Repository eaRepository) {
+            var realizingEaElements = new List<Element>();
+            foreach (Connector eaConnector in eaElement.Connectors) {
+                if (eaConnector.Type == "Realisation" && eaConnector.SupplierID == eaElement.ElementID) {
+                    realizingEaElements.Add(eaRepository.GetElementByID(eaConnector.ClientID));
+                }
+            }
+            return realizingEaElements;
+        }
     }
 }

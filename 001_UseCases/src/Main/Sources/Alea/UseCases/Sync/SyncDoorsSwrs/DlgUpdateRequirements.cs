@@ -89,10 +89,8 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs
         /// <summary>Names the EA-Elements that realize the requirement.</summary>
         private void OutputAffectedEaElements(Element eaRequirement, string id)
         {
-            foreach (Connector eaConnector in eaRequirement.Connectors)
+            foreach (var eaElement in eaRequirement.GetRealizingEaElements(_eaRepository))
             {
-                if (eaConnector.Type != "Realisation" || eaConnector.SupplierID != eaRequirement.ElementID) continue;
-                var eaElement = _eaRepository.GetElementByID(eaConnector.ClientID);
                 EaConsole.Output(string.Format(Constants.InformationAffectedEaElement, eaElement.Name, eaElement.FQStereotype, id), eaElement);
             }
         }

@@ -22,9 +22,7 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs
             var csv = new StringBuilder();
             foreach (EA.Element eaRequirement in FindElement.FindAll(eaPackage, Constants.StereotypeOfSoftwareRequirement))
             {
-                var allocatedTo = eaRequirement.Connectors.Cast<EA.Connector>()
-                    .Where(c => c.Type == "Realisation" && c.SupplierID == eaRequirement.ElementID)
-                    .Select(c => eaRepository.GetElementByID(c.ClientID).Name);
+                var allocatedTo = eaRequirement.GetRealizingEaElements(eaRepository).Select(e => e.Name);
                 csv.AppendFormat(Constants.CsvSwadLineFormat, eaRequirement.GetTaggedValueValue(Constants.TaggedValueNameDoorsId), string.Join(" ", allocatedTo));
             }
             File.WriteAllText(AllocatedToCsvFilePath, csv.ToString());
