@@ -24,6 +24,10 @@ namespace EA
         public bool Update() => true;
         public void Refresh() { }
 
+        /// <summary>The item's tagged values: AddNew(name, value).</summary>
+        internal static Collection TagsOf<T>(List<object> tags) where T : TaggedValue, new() =>
+            Collection.Of(tags, (n, t) => new T { Name = n ?? string.Empty, Value = t ?? string.Empty });
+
         internal static string NewGuid() => "{" + Guid.NewGuid().ToString().ToUpperInvariant() + "}";
 
         /// <summary>EA's AddNew(name, type): a type "Profile::Stereotype" gives the item that stereotype.</summary>
@@ -83,7 +87,7 @@ namespace EA
             Elements = Collection.Of(elements, (n, t) => new Element(repository) { PackageID = PackageID, ParentID = ElementID }.Named<Element>(n, t, (e, v) => e.Type = v), repository.Forget);
             Attributes = Collection.Of(attributes, (n, t) => new Attribute(repository) { ParentID = ElementID, Pos = attributes.Count }.Named<Attribute>(n, t, (a, v) => a.Type = v));
             Methods = Collection.Of(methods, (n, t) => new Method(repository) { ParentID = ElementID, Pos = methods.Count }.Named<Method>(n, t, (m, v) => { }));
-            TaggedValues = Collection.Of(tags, (n, t) => new TaggedValue { Name = n ?? string.Empty, Value = t ?? string.Empty });
+            TaggedValues = TagsOf<TaggedValue>(tags);
             Connectors = new Collection(() => repository.ConnectorsOf(ElementID).Cast<object>().ToList(),
                 (n, t) => repository.AddConnector(new Connector { ClientID = ElementID }.Named<Connector>(n, t, (c, v) => c.Type = v)),
                 item => repository.RemoveConnector((Connector)item));
@@ -113,7 +117,7 @@ namespace EA
         internal Attribute(Repository repository)
         {
             AttributeID = repository.NextId();
-            TaggedValues = Collection.Of(tags, (n, t) => new AttributeTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
+            TaggedValues = TagsOf<AttributeTag>(tags);
         }
 
         public int AttributeID { get; }
@@ -133,7 +137,7 @@ namespace EA
         internal Method(Repository repository)
         {
             MethodID = repository.NextId();
-            TaggedValues = Collection.Of(tags, (n, t) => new MethodTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
+            TaggedValues = TagsOf<MethodTag>(tags);
             Parameters = Collection.Of(parameters, (n, t) => new Parameter(parameters.Count).Named<Parameter>(n, t, (p, v) => p.Type = v));
         }
 
@@ -153,7 +157,7 @@ namespace EA
         internal Parameter(int position)
         {
             Position = position;
-            TaggedValues = Collection.Of(tags, (n, t) => new ParamTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
+            TaggedValues = TagsOf<ParamTag>(tags);
         }
 
         public string ParameterGUID { get; } = NewGuid();
@@ -171,7 +175,7 @@ namespace EA
 
         public Connector()
         {
-            TaggedValues = Collection.Of(tags, (n, t) => new ConnectorTag { Name = n ?? string.Empty, Value = t ?? string.Empty });
+            TaggedValues = TagsOf<ConnectorTag>(tags);
         }
 
         public int ConnectorID { get; internal set; }
