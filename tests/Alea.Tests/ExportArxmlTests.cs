@@ -15,8 +15,7 @@ namespace Alea.Tests
 
         private static string Export(Repository repository, string item)
         {
-            var folder = Path.GetDirectoryName(TestModel.WriteTemp("x", ""));
-            File.Delete(Path.Combine(folder, "x"));
+            var folder = TestModel.NewFolder();
             using (new DialogDriver(DialogDriver.Type(folder))) MainTests.Click(repository, item);
             return folder;
         }

@@ -26,7 +26,7 @@ namespace Alea.Tests
         {
             var stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "Excel"));
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            var target = Path.Combine(Path.GetDirectoryName(TestModel.WriteTemp("x", "")), "SystemResources.xlsx");
+            var target = Path.Combine(TestModel.NewFolder(), "SystemResources.xlsx");
             using (new DialogDriver(DialogDriver.Type(target))) MainTests.Click(repository, Constants.menuItemGenerateSystemResources);
             return target;
         }

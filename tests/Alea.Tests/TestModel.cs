@@ -15,11 +15,13 @@ namespace Alea.Tests
             return repository;
         }
 
+        /// <summary>A new empty folder below the temp folder.</summary>
+        public static string NewFolder() =>
+            Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "AleaTests", Guid.NewGuid().ToString("N"))).FullName;
+
         public static string WriteTemp(string fileName, string content)
         {
-            var folder = Path.Combine(Path.GetTempPath(), "AleaTests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var path = Path.Combine(folder, fileName);
+            var path = Path.Combine(NewFolder(), fileName);
             File.WriteAllText(path, content);
             return path;
         }

@@ -44,7 +44,7 @@ namespace Alea.Tests
         public void SynchronizeVisioDrawsAShapePerSoftwareElementWithItsSuppliersColoursAndTheLegend()
         {
             var repository = TestModel.Open(Model);
-            var document = Synchronize(repository, Path.GetDirectoryName(TestModel.WriteTemp("x", "")));
+            var document = Synchronize(repository, TestModel.NewFolder());
 
             var app = ShapeOf(document, "Application", repository, "Application", "ctaaApp");
             Assert.Equal("ctaaApp", (string)app.Attribute("Text"));
@@ -63,7 +63,7 @@ namespace Alea.Tests
         public void ShapesGetTheirDefaultColourAndPositionByNameSoftwareLayerBswLayerElseTheDefault()
         {
             var repository = TestModel.Open(Model);
-            var document = Synchronize(repository, Path.GetDirectoryName(TestModel.WriteTemp("x", "")));
+            var document = Synchronize(repository, TestModel.NewFolder());
 
             string Position(string name)
             {
@@ -81,7 +81,7 @@ namespace Alea.Tests
         public void ASecondRunKeepsItsShapesAndDeletesTheShapeOfAnElementThatHasGone()
         {
             var repository = TestModel.Open(Model);
-            var folder = Path.GetDirectoryName(TestModel.WriteTemp("x", ""));
+            var folder = TestModel.NewFolder();
             var first = Synchronize(repository, folder);
             var otherShape = ShapeOf(first, "Application", repository, "Application", "ctaaOther").Attribute("Name").Value;
             var file = Path.Combine(folder, "SWAD_P1.vsdx");
