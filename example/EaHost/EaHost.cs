@@ -24,6 +24,7 @@ namespace EaHost
             Size = new Size(1000, 700);
             if (modelFile != null) _repository.OpenFile(modelFile);
             _repository.OutputWritten += (tab, line) => BeginInvoke((Action)(() => _output.AppendText(line + Environment.NewLine)));
+            _repository.OutputCleared += tab => BeginInvoke((Action)(() => _output.Clear()));
             _addIn = Activator.CreateInstance(Type.GetType("Alea.Main, Alea", true));
             _addIn.EA_Connect(_repository);
 

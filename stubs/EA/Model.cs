@@ -183,7 +183,7 @@ namespace EA
         public string Type { get; set; } = "Connector";
         public int ClientID { get; set; }
         public int SupplierID { get; set; }
-        public string Direction { get; set; } = "Source -> Destination";
+        public string Direction { get; set; } = "Unspecified";
         public Collection TaggedValues { get; }
     }
 

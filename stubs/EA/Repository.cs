@@ -45,6 +45,8 @@ namespace EA
 
         public event Action<string, string> OutputWritten;
 
+        public event Action<string> OutputCleared;
+
         public Element GetElementByID(int ElementID) => elements.TryGetValue(ElementID, out var e) ? e : null;
 
         public Package GetPackageByID(int PackageID) => packages.TryGetValue(PackageID, out var p) ? p : null;
@@ -77,7 +79,11 @@ namespace EA
 
         public void EnsureOutputVisible(string Name) => CreateOutputTab(Name);
 
-        public void ClearOutput(string Name) => outputs[Name] = new StringBuilder();
+        public void ClearOutput(string Name)
+        {
+            outputs[Name] = new StringBuilder();
+            OutputCleared?.Invoke(Name);
+        }
 
         public void WriteOutput(string Name, string String, int ID)
         {

@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.Excel
         public void Activate() => Cells.Worksheet.SetTabActive();
     }
 
-    /// <summary>The sheet's cells: a value that starts with "=" is a formula.</summary>
+    /// <summary>The sheet's cells: a value that starts with "=" is a formula, one that reads as a number is a number.</summary>
     public class Range
     {
         internal readonly IXLWorksheet Worksheet;
@@ -82,6 +82,7 @@ namespace Microsoft.Office.Interop.Excel
                 var cell = Worksheet.Cell(Convert.ToInt32(RowIndex), Convert.ToInt32(ColumnIndex));
                 var text = Convert.ToString(value) ?? string.Empty;
                 if (text.StartsWith("=")) cell.FormulaA1 = text.Substring(1);
+                else if (double.TryParse(text, out var number)) cell.Value = number;
                 else cell.Value = text;
             }
         }

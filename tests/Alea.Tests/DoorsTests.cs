@@ -16,6 +16,8 @@ namespace Alea.Tests
             <Package name='Requirements'>
               <Element name='Old heading' stereotype='Alea::Software Requirement' guid='{SWR1}' notes='Old text'><Tag name='DOORS Id' value='SWRS_1'/></Element>
               <Element name='Gone' stereotype='Alea::Software Requirement'><Tag name='DOORS Id' value='SWRS_9'/></Element>
+              <Element name='Draft' stereotype='Alea::Software Requirement'/>
+              <Element name='Another draft' stereotype='Alea::Software Requirement'/>
               <Element name='ctaaSpeedo' stereotype='Alea::Software Element'><Connector type='Realisation' supplier='{SWR1}'/></Element>
             </Package></Package></Package></Model>";
 
@@ -51,7 +53,7 @@ namespace Alea.Tests
             var output = repository.GetOutput("Alea");
             Assert.Contains("Information: Opened the module ", output);
             Assert.Contains("Information: ctaaSpeedo (Alea::Software Element) might be affected by changed or deleted requirement SWRS_1. ", output);
-            Assert.Contains("Information: Created: 1, updated: 1, moved: 1 and deleted: 1 requirements. ", output);
+            Assert.Contains("Information: Created: 1, updated: 1, moved: 1 and deleted: 3 requirements. ", output);
             Assert.Contains("SWRS_1,ctaaSpeedo,", File.ReadAllText(Path.Combine(Path.GetTempPath(), "AllocatedTo.csv")));
         }
 
@@ -63,7 +65,7 @@ namespace Alea.Tests
             var output = repository.GetOutput("Alea");
             Assert.Contains("Error: Cannot open the module /no/such/module", output);
             Assert.Contains("Error: DOORS synchronization aborted.", output);
-            Assert.Equal(2, TestModel.Package(repository, "Requirements").Elements.Cast<Element>().Count(e => e.Stereotype == "Software Requirement"));
+            Assert.Equal(4, TestModel.Package(repository, "Requirements").Elements.Cast<Element>().Count(e => e.Stereotype == "Software Requirement"));
         }
 
         [Fact]

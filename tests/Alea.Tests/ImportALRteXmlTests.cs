@@ -71,6 +71,14 @@ namespace Alea.Tests
         }
 
         [Fact]
+        public void AFileThatIsNotALRteXmlEndsWithTheError()
+        {
+            var repository = Import(TestModel.Open(ImportArxmlTests.Model), TestModel.WriteTemp("NotALRteXml.xml", "<Other/>"));
+
+            Assert.Contains("Error: Sequence contains no elements", repository.GetOutput("Alea"));
+        }
+
+        [Fact]
         public void ASecondImportUpdatesInPlaceAndRemovesWhatTheFileNoLongerHas()
         {
             var file = CopyOfTestFile();
@@ -89,6 +97,7 @@ namespace Alea.Tests
             Assert.Equal(speedoId, speedo.ElementID);
             Assert.DoesNotContain("riSpeedoInit:Runnable", Stereotypes(speedo));
             Assert.Single(TestModel.Package(repository, "AUTOSAR").Elements.Cast<Element>(), e => e.Stereotype == "Software Element");
+            Assert.Single(TestModel.Package(repository, "Tasks").Elements.Cast<Element>(), e => e.Name == "EvrpSpeedo10msToHLMapping");
         }
     }
 }

@@ -65,12 +65,18 @@ namespace Alea.Tests
         {
             var repository = Import(TestModel.Open(Model), ArXmlModelTests.DataFile("AllKinds.arxml"));
             var ids = TestModel.Package(repository, "DataTypes").Elements.Cast<Element>().Select(e => e.ElementID).ToArray();
+            var portId = Child(Find(repository, "ComponentTypes", "ctaaSpeedo"), "ppaseSpeed").ElementID;
 
-            Import(repository, Variant("<SHORT-NAME>DataTypes</SHORT-NAME>", "<SHORT-NAME>DataTypes</SHORT-NAME><!-- again -->"));
+            Import(repository, Variant("ppaseSpeed", "ppaseVelocity"));
 
+            Assert.Contains("Information: Import successfully finished.", repository.GetOutput("Alea"));
             Assert.Single(TestModel.Package(repository, "AUTOSAR").Packages.Cast<Package>(), p => p.Name == "DataTypes");
             Assert.Equal(ids, TestModel.Package(repository, "DataTypes").Elements.Cast<Element>().Select(e => e.ElementID).ToArray());
-            Assert.Equal(new[] { "ptasrSpeed" }, Suppliers(repository, Child(Find(repository, "ComponentTypes", "ctaaSpeedo"), "ppaseSpeed"), "Realisation"));
+            var swc = Find(repository, "ComponentTypes", "ctaaSpeedo");
+            Assert.Equal(portId, Child(swc, "ppaseVelocity").ElementID);
+            Assert.Equal(new[] { "ptasrSpeed" }, Suppliers(repository, Child(swc, "ppaseVelocity"), "Realisation"));
+            var eaEvent = Child(swc, "EvCyclic");
+            Assert.Single(eaEvent.Connectors.Cast<Connector>(), c => c.ClientID == eaEvent.ElementID && c.FQStereotype == "Alea::AUTOSAR Connector");
         }
 
         [Fact]

@@ -45,8 +45,7 @@ namespace Alea.Tests
                 Assert.Equal("Bootloader ctaaBoot BMW", $"{sheet.Cell(5, 2).GetString()} {sheet.Cell(5, 3).GetString()} {sheet.Cell(5, 5).GetString()}");
                 Assert.Equal("Application ctaaApp The application AL B Trusted 100 20",
                     string.Join(" ", Enumerable.Range(2, 8).Select(c => sheet.Cell(6, c).GetString())));
-                Assert.Equal("SUM(H6,I6)", sheet.Cell(6, 10).FormulaA1);
-                Assert.Equal("SUM(K6,L6)", sheet.Cell(6, 13).FormulaA1);
+                Assert.Equal("SUM(H6,I6) = 120, SUM(K6,L6) = 34", $"{sheet.Cell(6, 10).FormulaA1} = {sheet.Cell(6, 10).Value}, {sheet.Cell(6, 13).FormulaA1} = {sheet.Cell(6, 13).Value}");
                 Assert.Equal("5 6", $"{sheet.Cell(6, 14).GetString()} {sheet.Cell(6, 15).GetString()}");
                 Assert.True(sheet.Cell(7, 3).IsEmpty());
             }

@@ -2,12 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Alea.Common.EaTools;
 
 namespace Alea.Common.SystemTools
 {
     /// <summary>
     /// The form of the add-in's progress dialogs: runs DoWork on a BackgroundWorker when shown, shows its
-    /// progress, and closes with OK when the work is done (Abort when it failed or was cancelled).
+    /// progress, and closes with OK when the work is done (Abort when it failed, writing why to the output tab,
+    /// or was cancelled).
     /// </summary>
     public abstract class DlgProgress : Form
     {
@@ -16,9 +18,6 @@ namespace Alea.Common.SystemTools
         private readonly Button _cancel = new Button { Text = "Cancel", Location = new Point(337, 68) };
 
         protected readonly BackgroundWorker Worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-
-        /// <summary>What went wrong, when the dialog closes with Abort.</summary>
-        public Exception Error { get; private set; }
 
         protected DlgProgress(string title)
         {
@@ -33,7 +32,7 @@ namespace Alea.Common.SystemTools
             Worker.ProgressChanged += (sender, e) => ShowProgress(e.ProgressPercentage, e.UserState as string);
             Worker.RunWorkerCompleted += (sender, e) =>
             {
-                Error = e.Error;
+                if (e.Error != null) EaConsole.Output("Error: " + e.Error.Message);
                 DialogResult = e.Error == null && !e.Cancelled ? DialogResult.OK : DialogResult.Abort;
             };
             Shown += (sender, e) => Worker.RunWorkerAsync();

@@ -135,6 +135,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                         throw new NotImplementedException();
                     }
 
+                    eaPortsRunnablesAndEvents[offset].Name = portPrototypeBase.ShortName;
                     eaPortsRunnablesAndEvents[offset].Update();
 
                     eaPorts[eaPortsRunnablesAndEvents[offset].Name] = eaPortsRunnablesAndEvents[offset];

@@ -132,6 +132,11 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
                         existingEaElements.Add(eaConnector.SupplierID);
                     }
                 }
+                else if (eaConnector.FQStereotype == "Alea::AUTOSAR Connector" && eaElement.ElementID == eaConnector.ClientID
+                    && eaElementsToBeConnected.ContainsKey(eaConnector.SupplierID))
+                {
+                    existingEaElements.Add(eaConnector.SupplierID);
+                }
             }
 
             foreach (var eaSupplier in eaElementsToBeConnected)

@@ -25,7 +25,6 @@ namespace Alea.UseCases.Import.ImportArxml
             var dialog = new DlgImportArxmlFile(filePath, eaPackage, eaRepository);
             if (dialog.ShowDialog(ProcessTools.GetMainWindow()) != DialogResult.OK)
             {
-                EaConsole.Output("Error: " + (dialog.Error?.Message ?? Constants.ActivityAborted));
                 EaConsole.EndLogFileInfo();
                 return;
             }

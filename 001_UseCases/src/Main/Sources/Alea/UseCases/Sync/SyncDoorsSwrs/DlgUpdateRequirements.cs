@@ -29,7 +29,7 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs
         protected override void DoWork(DoWorkEventArgs e)
         {
             var eaRequirements = _eaPackage.Elements.Cast<Element>().Where(r => r.FQStereotype == Constants.StereotypeOfSoftwareRequirement)
-                .ToDictionary(r => r.GetTaggedValueValue(Constants.TaggedValueNameDoorsId) ?? string.Empty);
+                .Select(r => new KeyValuePair<string, Element>(r.GetTaggedValueValue(Constants.TaggedValueNameDoorsId) ?? string.Empty, r)).ToList();
             int created = 0, updated = 0, moved = 0, deleted = 0;
 
             EaConsole.Output(Constants.InformationAddChangeMoveRequirements);
@@ -37,7 +37,9 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs
             {
                 ReportProgress(i, _doorsSwrsCsv.Data.Count, _doorsSwrsCsv.Data[i][0]);
                 string id = _doorsSwrsCsv.Data[i][0], name = _doorsSwrsCsv.Data[i][1], text = _doorsSwrsCsv.Data[i][2];
-                if (!eaRequirements.TryGetValue(id, out Element eaRequirement))
+                var index = eaRequirements.FindIndex(r => r.Key == id);
+                Element eaRequirement;
+                if (index < 0)
                 {
                     eaRequirement = _eaPackage.Elements.AddNew(name, Constants.StereotypeOfSoftwareRequirement);
                     eaRequirement.Notes = text;
@@ -48,7 +50,8 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs
                     created++;
                     continue;
                 }
-                eaRequirements.Remove(id);
+                eaRequirement = eaRequirements[index].Value;
+                eaRequirements.RemoveAt(index);
                 if (eaRequirement.Name != name || eaRequirement.Notes != text)
                 {
                     if (eaRequirement.Name != name) EaConsole.Output(string.Format(Constants.InformationUpdateNameOfRequirement, id, name), eaRequirement);
