@@ -44,10 +44,10 @@ namespace EaHost
             _diagram.ContextMenuStrip.Items.Add(AddInMenu(DiagramMenu));
             _diagram.SelectedIndexChanged += (s, e) => SelectDiagramObject();
 
-            var right = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 300 };
+            var right = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             right.Panel1.Controls.Add(_diagram);
             right.Panel2.Controls.Add(_output);
-            var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 350 };
+            var split = new SplitContainer { Dock = DockStyle.Fill };
             split.Panel1.Controls.Add(_tree);
             split.Panel2.Controls.Add(right);
             Controls.Add(split);

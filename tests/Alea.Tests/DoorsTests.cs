@@ -76,6 +76,10 @@ namespace Alea.Tests
 
             Assert.Equal(new[] { "A,1", "say \"hi\"", "" }, csv.Data[0]);
             Assert.Equal(new[] { "B", "x", "y" }, csv.Data[1]);
+            // Unquoted values, first and last in a row too.
+            Assert.True(csv.Load(TestModel.WriteTemp("unquoted.csv", "C,\"x\",1,2\r\n,D,\r\n")));
+            Assert.Equal(new[] { "C", "x", "1", "2" }, csv.Data[2]);
+            Assert.Equal(new[] { "", "D", "" }, csv.Data[3]);
             Assert.False(new DoorsSwrsCsv().Load(TestModel.WriteTemp("empty.csv", "")));
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Alea.Common.EaTools;
 using Alea.Common.Other;
 using EA;
 using Xunit;
@@ -42,6 +43,8 @@ namespace Alea.Tests
             var swcFile = Path.Combine("ComponentTypes", "ctaaSpeedo.arxml");
             Assert.Equal(new[] { swcFile, "ProfileSettings.xml", "ctaaSpeedo.dcf" }, Files(folder));
             Assert.Equal(new[] { "ComponentTypes/ctaaSpeedo.arxml" }, FileRefs(Path.Combine(folder, "ctaaSpeedo.dcf")));
+            // The receiver port's array data element gets an init value of its two elements, whatever was exported before.
+            Assert.Equal(2, XDocument.Load(Path.Combine(folder, swcFile)).Descendants().Count(e => e.Name.LocalName == "NUMERICAL-VALUE-SPECIFICATION"));
 
             repository.SetTreeSelection(TestModel.Package(repository, "DataTypes"));
             folder = Export(repository, Constants.menuItemGenerateArxmlFilesFromEaPackage);
@@ -57,7 +60,11 @@ namespace Alea.Tests
         [Fact]
         public void AnExportOfImportedArxmlReadsBackWithTheSameElementsPackagesAndReferences()
         {
-            var folder = Export(Imported(), Constants.menuItemGenerateArxmlFilesFromProject);
+            var repository = Imported();
+            // An operation invoked event that is also mapped to a task.
+            Element mapping = TestModel.Package(repository, "ComponentTypes").Elements.AddNew("EvAddToHLMapping", Constants.StereotypeOfRteEventToTaskMapping);
+            mapping.ConnectEaElements(ImportArxmlTests.Child(ImportArxmlTests.Find(repository, "ComponentTypes", "ctaaSpeedo"), "EvAdd"), "Connector", "Alea::AUTOSAR Connector");
+            var folder = Export(repository, Constants.menuItemGenerateArxmlFilesFromProject);
 
             var exported = Content(Path.Combine(folder, "AllKinds.arxml"));
             ArXmlModelTests.Read(Path.Combine(folder, "AllKinds.arxml"));

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -89,13 +90,20 @@ namespace Alea.Tests
             xDocument.Descendants("SoftwareComponent").Last().Remove();
             xDocument.Descendants("SoftwareComponent").Single().SetAttributeValue("Name", "ctaaSpeedometer");
             xDocument.Descendants("InitRunnable").Single().Remove();
+            xDocument.Descendants("Files").Single().Remove();
+            xDocument.Descendants("CyclicRunnable").Single().SetAttributeValue("CycleTime", "12.5");
             xDocument.Save(file);
-            Import(repository, file);
+            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { Import(repository, file); }
+            finally { CultureInfo.DefaultThreadCurrentCulture = culture; CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 
             Assert.Null(Swc(repository, "ctaaDisplay"));
             var speedo = Swc(repository, "ctaaSpeedometer");
             Assert.Equal(speedoId, speedo.ElementID);
             Assert.DoesNotContain("riSpeedoInit:Runnable", Stereotypes(speedo));
+            Assert.DoesNotContain("Speedo.c:File", Stereotypes(speedo));
+            Assert.Equal("0.0125", ImportArxmlTests.Child(speedo, "EvrpSpeedo10ms").GetTaggedValueValue("Period [s]"));
             Assert.Single(TestModel.Package(repository, "AUTOSAR").Elements.Cast<Element>(), e => e.Stereotype == "Software Element");
             Assert.Single(TestModel.Package(repository, "Tasks").Elements.Cast<Element>(), e => e.Name == "EvrpSpeedo10msToHLMapping");
         }

@@ -51,6 +51,8 @@ namespace Alea.Tests
             var port = Child(swc, "ppaseSpeed");
             Assert.Equal("Alea::Sender Port", port.FQStereotype);
             Assert.Equal(new[] { "ptasrSpeed" }, Suppliers(repository, port, "Realisation"));
+            var compuScale = (EA.Attribute)Find(repository, "DataTypes", "CmSpeed").Attributes.GetAt(0);
+            Assert.Equal("Closed", compuScale.GetTaggedValueValue("Lower Limit Interval Type"));
             var output = repository.GetOutput("Alea");
             Assert.Contains("Information: Import successfully finished.", output);
             Assert.Contains("Information: Base Type: 1", output);
@@ -63,8 +65,12 @@ namespace Alea.Tests
         [Fact]
         public void ASecondImportUpdatesRatherThanDuplicates()
         {
-            var repository = Import(TestModel.Open(Model), ArXmlModelTests.DataFile("AllKinds.arxml"));
+            const string dataConstraintRef = "<DATA-CONSTR-REF DEST=\"DATA-CONSTR\">/DataTypes/DcSpeed</DATA-CONSTR-REF>";
+            var repository = Import(TestModel.Open(Model), Variant(dataConstraintRef,
+                dataConstraintRef + "<INVALID-VALUE><NUMERICAL-VALUE-SPECIFICATION><VALUE>255</VALUE></NUMERICAL-VALUE-SPECIFICATION></INVALID-VALUE>"));
+            Assert.Equal("255", Find(repository, "DataTypes", "tSpeed").GetTaggedValueValue("Invalid Value"));
             var ids = TestModel.Package(repository, "DataTypes").Elements.Cast<Element>().Select(e => e.ElementID).ToArray();
+            var arrayElementId = Child(Find(repository, "DataTypes", "tSpeeds"), "Speed").ElementID;
             var portId = Child(Find(repository, "ComponentTypes", "ctaaSpeedo"), "ppaseSpeed").ElementID;
 
             Import(repository, Variant("ppaseSpeed", "ppaseVelocity"));
@@ -72,6 +78,9 @@ namespace Alea.Tests
             Assert.Contains("Information: Import successfully finished.", repository.GetOutput("Alea"));
             Assert.Single(TestModel.Package(repository, "AUTOSAR").Packages.Cast<Package>(), p => p.Name == "DataTypes");
             Assert.Equal(ids, TestModel.Package(repository, "DataTypes").Elements.Cast<Element>().Select(e => e.ElementID).ToArray());
+            Assert.Equal("", Find(repository, "DataTypes", "tSpeed").GetTaggedValueValue("Invalid Value"));
+            // An element without a UUID is found again by its name.
+            Assert.Equal(arrayElementId, Child(Find(repository, "DataTypes", "tSpeeds"), "Speed").ElementID);
             var swc = Find(repository, "ComponentTypes", "ctaaSpeedo");
             Assert.Equal(portId, Child(swc, "ppaseVelocity").ElementID);
             Assert.Equal(new[] { "ptasrSpeed" }, Suppliers(repository, Child(swc, "ppaseVelocity"), "Realisation"));

@@ -50,7 +50,7 @@ namespace Alea.Tests
               <Package name='Application' stereotype='Application'>
                 <Package name='AUTOSAR' stereotype='Root Package'>
                   <Package name='Empty'><Package name='AlsoEmpty'/></Package>
-                  <Package name='Types'><Element name='my_name_x' stereotype='Alea::Base Type'/></Package>
+                  <Package name='Types'><Element name='my_name_x' stereotype='Alea::Base Type'><Element name='nested_unit' stereotype='Alea::Unit'/></Element></Package>
                 </Package>
               </Package>
             </Package></Package></Model>";
@@ -101,7 +101,9 @@ namespace Alea.Tests
 
             using (new DialogDriver()) Click(repository, Constants.menuItemFixUnderscores);
 
-            Assert.Equal("myNameX", ((Element)TestModel.Package(repository, "Types").Elements.GetAt(0)).Name);
+            var element = (Element)TestModel.Package(repository, "Types").Elements.GetAt(0);
+            Assert.Equal("myNameX", element.Name);
+            Assert.Equal("nestedUnit", ((Element)element.Elements.GetAt(0)).Name);
         }
     }
 }

@@ -151,7 +151,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
             if (eaEvent.FQStereotype == "Alea::Timing Event")
             {
                 string periodInMs = Alea.Common.ALRteXmlTools.XElementTools.GetAttributeValue(xRunnable, "CycleTime");
-                var periodInS = ((double.Parse(periodInMs))/1000).ToString();
+                var periodInS = ((double.Parse(periodInMs, System.Globalization.CultureInfo.InvariantCulture))/1000).ToString();
                 periodInS = periodInS.Replace(',', '.');
 
                 string existingPeriodInS = Alea.Common.EaTools.EaElementTools.GetTaggedValueValue(eaEvent, "Period [s]");

@@ -47,6 +47,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
                         EaConsole.Output($"Information: Updated the name from \"{oldName}\" to \"{name}\". ", eaFilesByUuid[uuid]);
 
                         eaFilesByUuid[uuid].Name = name;
+                        eaFilesByUuid[uuid].Update();
                     }
                 }
                 else
@@ -67,7 +68,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
                     return xChild;
                 }
             }
-            return null;
+            return new XElement("Files");
         }
     }
 }

@@ -163,7 +163,7 @@ namespace  Alea.Common.EaTools.Finders
       var result = new List<Element>();
       foreach (Element childElement in element.Elements)
       {
-        if (stereotypes.Contains(childElement.Stereotype))
+        if (stereotypes.Contains(childElement.FQStereotype))
         {
           result.Add(childElement);
         }

@@ -392,7 +392,7 @@ namespace Alea.Common.EaTools
             {
                 EA.Element eaExistingElement = eaParentElement.Elements.GetAt((short)eaParentElementChildIdx);
                 String existingElementIdentifier = EaElementTools.GetUuid(eaExistingElement);
-                if (String.IsNullOrEmpty(existingElementIdentifier))
+                if (String.IsNullOrEmpty(existingElementIdentifier) || !newChildElementIdentifiers.Contains(existingElementIdentifier))
                     existingElementIdentifier = eaExistingElement.Name;
 
                 if (!newChildElementIdentifiers.Contains(existingElementIdentifier))

@@ -51,10 +51,10 @@ namespace Alea.Common.EaTools
 
         internal static void SetUuid(EA.Attribute eaAttribute, string uuid) {
             if (uuid == null) {
-                CreateNewTaggedValue(eaAttribute, "Uuid", "Uuid not set");
+                SetTaggedValue(eaAttribute, "Uuid", "Uuid not set", true);
                 return;
             }
-            CreateNewTaggedValue(eaAttribute, "Uuid", uuid);
+            SetTaggedValue(eaAttribute, "Uuid", uuid, true);
         }
 
         public static string GetUuid(this EA.Attribute eaAttribute) {
@@ -73,8 +73,8 @@ namespace Alea.Common.EaTools
         }
         internal static void RemoveTaggedValue(EA.Attribute eaAttribute, string name) {
             for (short i = (short)(eaAttribute.TaggedValues.Count - 1); i >= 0; i--) {
-                string t = eaAttribute.TaggedValues.GetAt(i);
-                if (t == name) {
+                AttributeTag t = eaAttribute.TaggedValues.GetAt(i);
+                if (t.Name == name) {
                     eaAttribute.TaggedValues.DeleteAt(i, true);
                     return ;
                 }
@@ -83,10 +83,10 @@ namespace Alea.Common.EaTools
 
         internal static void CreateNewTaggedValueUuid(EA.Attribute eaAttribute, string uuid) {
             if (uuid == null) {
-                CreateNewTaggedValue(eaAttribute, "Uuid", "Uuid not set");
+                SetTaggedValue(eaAttribute, "Uuid", "Uuid not set", true);
                 return;
             }
-            CreateNewTaggedValue(eaAttribute, "Uuid", uuid);
+            SetTaggedValue(eaAttribute, "Uuid", uuid, true);
         }
     }
 }

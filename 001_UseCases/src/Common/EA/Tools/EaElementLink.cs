@@ -14,8 +14,8 @@ namespace Alea.Common.EaTools {
     }
 
     static class EaElementLink {
-        private static readonly Dictionary<int, List<LinkedEaElementInfo>> linkedEaElementInfoCache
-            = new Dictionary<int, List<LinkedEaElementInfo>>();
+        private static readonly Dictionary<string, List<LinkedEaElementInfo>> linkedEaElementInfoCache
+            = new Dictionary<string, List<LinkedEaElementInfo>>();
 
         public static void ClearCache() {
             linkedEaElementInfoCache.Clear();
@@ -96,7 +96,7 @@ namespace Alea.Common.EaTools {
                     , peerElementFQStereotypes);
 
                 if (eaPeerElement == null) {
-                    return null;
+                    continue;
                 }
                 string path = EaElementTools.GetElementPath(eaPeerElement, eaRepository);
                 var peerElementInfo = new LinkedEaElementInfo() {
@@ -116,8 +116,9 @@ namespace Alea.Common.EaTools {
             , string connectorType, string connectorFQStereotype
             , string supplierFQStereotype) {
 
-            if (linkedEaElementInfoCache.ContainsKey(eaElement.ElementID)) {
-                return linkedEaElementInfoCache[eaElement.ElementID][0];
+            string cacheKey = eaElement.ElementID + "|" + connectorType + "|" + connectorFQStereotype + "|" + supplierFQStereotype;
+            if (linkedEaElementInfoCache.ContainsKey(cacheKey)) {
+                return linkedEaElementInfoCache[cacheKey][0];
             }
 
             foreach (Connector eaConnector in eaElement.Connectors) {
@@ -138,7 +139,7 @@ namespace Alea.Common.EaTools {
                             , FQStereotype = eaSupplierElement.FQStereotype
                         };
 
-                        linkedEaElementInfoCache[eaElement.ElementID] = new List<LinkedEaElementInfo>() { linkedEaElementInfo };
+                        linkedEaElementInfoCache[cacheKey] = new List<LinkedEaElementInfo>() { linkedEaElementInfo };
                         return linkedEaElementInfo;
                     }
                 }
@@ -149,8 +150,9 @@ namespace Alea.Common.EaTools {
             , string connectorType = "Connector"
             , string connectorStereotype = "Alea::AUTOSAR Connector") {
 
-            if (linkedEaElementInfoCache.ContainsKey(eaElement.ElementID)) {
-                return linkedEaElementInfoCache[eaElement.ElementID][0];
+            string cacheKey = eaElement.ElementID + "|" + connectorType + "|" + connectorStereotype;
+            if (linkedEaElementInfoCache.ContainsKey(cacheKey)) {
+                return linkedEaElementInfoCache[cacheKey][0];
             }
 
             foreach (Connector eaConnector in eaElement.Connectors) {
@@ -170,7 +172,7 @@ namespace Alea.Common.EaTools {
                         , FQStereotype = eaSupplierElement.FQStereotype
                     };
 
-                    linkedEaElementInfoCache[eaElement.ElementID] = new List<LinkedEaElementInfo>() { linkedEaElementInfo };
+                    linkedEaElementInfoCache[cacheKey] = new List<LinkedEaElementInfo>() { linkedEaElementInfo };
                     return linkedEaElementInfo;
                 }
             }
@@ -179,8 +181,9 @@ namespace Alea.Common.EaTools {
         public static List<LinkedEaElementInfo> GetLinkedEaElementInfos(this Element eaElement, Repository eaRepository
              , string connectorType) {
 
-            if (linkedEaElementInfoCache.ContainsKey(eaElement.ElementID)) {
-                return linkedEaElementInfoCache[eaElement.ElementID];
+            string cacheKey = eaElement.ElementID + "|" + connectorType;
+            if (linkedEaElementInfoCache.ContainsKey(cacheKey)) {
+                return linkedEaElementInfoCache[cacheKey];
             }
 
             var linkedEaElementInfos = new List<LinkedEaElementInfo>();
@@ -201,7 +204,7 @@ namespace Alea.Common.EaTools {
                     linkedEaElementInfos.Add(linkedEaElementInfo);
                 }
             }
-            linkedEaElementInfoCache[eaElement.ElementID] = linkedEaElementInfos;
+            linkedEaElementInfoCache[cacheKey] = linkedEaElementInfos;
             return linkedEaElementInfos;
         }
 
@@ -216,7 +219,7 @@ namespace Alea.Common.EaTools {
                     int supplierId = eaConnector.SupplierID;
                     Element eaSupplierElement = eaRepository.GetElementByID(supplierId);
                     if (eaSupplierElement.FQStereotype != peerFqStereotype) {
-                        break;
+                        continue;
                     }
                     string path = EaElementTools.GetElementPath(eaSupplierElement, eaRepository);
                     var linkedEaElementInfo = new LinkedEaElementInfo() {

@@ -107,7 +107,7 @@ namespace Alea.UseCases.Export.ExportToArxml
           if (eaDefault.Contains("to".ToString()))
           {
             // range
-            string[] range = eaDefault.Split(new string[] { "to" }, global::System.StringSplitOptions.RemoveEmptyEntries);
+            string[] range = eaDefault.Split(new string[] { "to" }, global::System.StringSplitOptions.None);
             string l = range[0].Trim();
             string r = range[1].Trim();
 
@@ -151,7 +151,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         }
         else
         {
-          compuScale.LowerLimit.IntervalType = "CLOSED";
+          compuScale.LowerLimit.IntervalType = lowerLimitIntervalType == "Open" ? "OPEN" : "CLOSED";
         }
       }
 
@@ -168,7 +168,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         }
         else
         {
-          compuScale.UpperLimit.IntervalType = "CLOSED";
+          compuScale.UpperLimit.IntervalType = upperLimitIntervalType == "Open" ? "OPEN" : "CLOSED";
         }
       }
     }

@@ -189,7 +189,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                     }
 
                     {
-                        var linkedEaElementConnectorInfo = linkedEaElementInfo.EaElement.GetLinkedEaElementInfo(eaRepository, "Connector", "Alea::AUTOSAR Connector");
+                        var linkedEaElementConnectorInfo = linkedEaElementInfo.EaElement.GetProvidedEaElementInfo(eaRepository);
                         Reference reference = new Reference();
                         operationInvokedEvent.OperationIRef.TargetProvidedOperationRef = reference;
                         reference.Dest = "CLIENT-SERVER-OPERATION";
@@ -395,7 +395,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                             ArrayValueSpecification arrayValueSpecification = new ArrayValueSpecification();
                             initValue.ArrayValueSpecification = arrayValueSpecification;
 
-                            var linkedImplementationDataTypeElement = implementationDataTypeElement.GetLinkedEaElementInfo(eaRepository, "Connector", "Alea::AUTOSAR Connector");
+                            var linkedImplementationDataTypeElement = implementationDataTypeElement.GetLinkedEaElementInfo(eaRepository, "Usage", string.Empty);
                             if (linkedImplementationDataTypeElement == null)
                             {
                                 return initValue;
@@ -537,7 +537,7 @@ namespace Alea.UseCases.Export.ExportToArxml
             synchronousServerCallPoint.OperationIRef.ContextRPortRef.Dest = "R-PORT-PROTOTYPE";
             synchronousServerCallPoint.OperationIRef.ContextRPortRef.Text = linkedEaElement.FullPath;
 
-            var linkedImplementationElement =  linkedEaElement.EaElement.GetLinkedEaElementInfo(eaRepository, "Connector", "Alea::AUTOSAR Connector");
+            var linkedImplementationElement =  linkedEaElement.EaElement.GetRequiredEaElementInfo(eaRepository);
             if (linkedImplementationElement != null)
             {
                 synchronousServerCallPoint.OperationIRef.TargetRequiredOperationRef = new Reference { Dest = "CLIENT-SERVER-OPERATION" };
@@ -584,7 +584,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         static void AddDataReceivePoint(EA.Element eaDataReceivePoint, RunnableEntity runnableEntity, EA.Repository eaRepository)
         {
             var linkedEaElement = eaDataReceivePoint.GetUsedEaElementInfo("Alea::Receiver Port", eaRepository);
-            var linkedEaElementSRPortIntf = linkedEaElement.EaElement.GetRealizedEaElementInfo("Alea::S/R Port Itf.", eaRepository);
+            var linkedEaElementSRPortIntf = linkedEaElement.EaElement.GetUsedEaElementInfo("Alea::S/R Port Itf.", eaRepository);
 
             if (runnableEntity.DataReceivePointByArguments == null)
             {

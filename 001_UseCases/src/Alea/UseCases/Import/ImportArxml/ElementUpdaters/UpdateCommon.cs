@@ -229,6 +229,10 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                     EaElementTools.SetTaggedValue(eaElement, "Invalid Value", string.Empty, ReportMode.DontReport);
                 }
             }
+            else
+            {
+                EaElementTools.SetTaggedValue(eaElement, "Invalid Value", string.Empty, ReportMode.DontReport);
+            }
         }
         
     }

@@ -143,7 +143,7 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
             {
                 if (!existingEaElements.Contains(eaSupplier.Key))
                 {
-                    var eaConnector = eaElement.Connectors.AddNew(eaSupplier.Value.Name, eaSupplier.Value.Type);
+                    dynamic eaConnector = eaElement.Connectors.AddNew(eaSupplier.Value.Name, eaSupplier.Value.Type);
                     eaConnector.ClientID = eaElement.ElementID;
                     eaConnector.SupplierID = eaSupplier.Key;
                     var eaElementByUuid = eaRepository.GetElementByID(eaSupplier.Key);

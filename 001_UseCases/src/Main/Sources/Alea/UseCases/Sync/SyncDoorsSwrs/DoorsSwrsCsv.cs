@@ -30,6 +30,10 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs {
             var row = new List<string>();
             while (i + 1 < text.Length) {
                 var ch = text[i];
+                if (csvStart < 0 && ch != '"' && ch != '\r' && (i == 0 || text[i - 1] == '\n')) {
+                    csvStart = i;
+                    start = StartType.StartNonQuoted;
+                }
                 switch (ch) {
                     case '"':
                     if (csvStart < 0) {
@@ -47,8 +51,12 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs {
                     i++;
                     break;
                     case '\r':
-                    if (csvStart >= 0 || text[i + 1] != '\n') {
+                    if ((csvStart >= 0 && start == StartType.StartQuoted) || text[i + 1] != '\n') {
                         break;
+                    }
+                    if (csvStart >= 0) {
+                        row.Add(text.Substring(csvStart, i - csvStart));
+                        csvStart = -1;
                     }
                     if (Headings == null && UseHeadings) {
                         Headings = row;
@@ -63,10 +71,10 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs {
                         csvStart = i + 1;
                         start = StartType.StartNonQuoted;
                     }
-                    else if (csvStart > 0 && start == StartType.StartNonQuoted) {
+                    else if (csvStart >= 0 && start == StartType.StartNonQuoted) {
                         var value = text.Substring(csvStart, i - csvStart);
                         row.Add(value);
-                        csvStart = -1;
+                        csvStart = text[i + 1] != '"' ? i + 1 : -1;
                     }
                     break;
                 }

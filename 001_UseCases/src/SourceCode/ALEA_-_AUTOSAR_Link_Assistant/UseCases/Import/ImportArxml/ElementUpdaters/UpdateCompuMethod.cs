@@ -208,10 +208,20 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
             {
                 Alea.Common.EaTools.EaAttributeTools.CreateNewTaggedValue(eaAttribute, "Lower Limit Interval Type", "None");
             }
+            else
+            {
+                Alea.Common.EaTools.EaAttributeTools.CreateNewTaggedValue(eaAttribute, "Lower Limit Interval Type",
+                    Constants.MapArxmlDataConstrLimitIntervalTypeToEa.TryGetValue(compuScale.LowerLimit.IntervalType, out var lowerIntervalType) ? lowerIntervalType : compuScale.LowerLimit.IntervalType);
+            }
 
             if (compuScale.UpperLimit == null || string.IsNullOrEmpty(compuScale.UpperLimit.IntervalType))
             {
                 Alea.Common.EaTools.EaAttributeTools.CreateNewTaggedValue(eaAttribute, "Upper Limit Interval Type", "None");
+            }
+            else
+            {
+                Alea.Common.EaTools.EaAttributeTools.CreateNewTaggedValue(eaAttribute, "Upper Limit Interval Type",
+                    Constants.MapArxmlDataConstrLimitIntervalTypeToEa.TryGetValue(compuScale.UpperLimit.IntervalType, out var upperIntervalType) ? upperIntervalType : compuScale.UpperLimit.IntervalType);
             }
         }
 
