@@ -46,6 +46,8 @@ namespace Alea.Tests
             // The receiver port's array data element gets an init value of its two elements, whatever was exported before.
             Assert.Equal(2, XDocument.Load(Path.Combine(folder, swcFile)).Descendants().Count(e => e.Name.LocalName == "NUMERICAL-VALUE-SPECIFICATION"));
 
+            // A range with nothing after "to" exports an empty upper limit.
+            ((Attribute)ImportArxmlTests.Find(repository, "DataTypes", "CmSpeed").Attributes.GetAt(0)).Default = "0 to";
             repository.SetTreeSelection(TestModel.Package(repository, "DataTypes"));
             folder = Export(repository, Constants.menuItemGenerateArxmlFilesFromEaPackage);
             Assert.Equal(new[] { "AllKinds.arxml", "DataTypes.dcf", "Packages.arxml", "ProfileSettings.xml" }, Files(folder));
@@ -73,6 +75,7 @@ namespace Alea.Tests
             original.RemoveWhere(c => c.Contains("cpaaSpeedo") || c.Contains("APPLICATION-SW-COMPONENT-TYPE /ComponentTypes/ctaaSpeedo"));
             Assert.Empty(original.Except(exported));
             Assert.Contains("SWC-IMPLEMENTATION ctaaSpeedo_Implementation", string.Join("|", exported));
+            Assert.Contains("<UPPER-LIMIT INTERVAL-TYPE=\"OPEN\">255</UPPER-LIMIT>", File.ReadAllText(Path.Combine(folder, "AllKinds.arxml")));
             Assert.Equal(new[] { "ComponentTypes", "DataTypes", "PortInterfaces" },
                 XDocument.Load(Path.Combine(folder, "Packages.arxml")).Descendants().Where(e => e.Name.LocalName == "SHORT-NAME").Select(e => e.Value).OrderBy(n => n));
         }
