@@ -93,10 +93,10 @@ namespace Alea.Tests
             xDocument.Descendants("Files").Single().Remove();
             xDocument.Descendants("CyclicRunnable").Single().SetAttributeValue("CycleTime", "12.5");
             xDocument.Save(file);
-            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            var (defaultCulture, culture) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.CurrentCulture);
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try { Import(repository, file); }
-            finally { CultureInfo.DefaultThreadCurrentCulture = culture; CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+            finally { (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.CurrentCulture) = (defaultCulture, culture); }
 
             Assert.Null(Swc(repository, "ctaaDisplay"));
             var speedo = Swc(repository, "ctaaSpeedometer");
