@@ -395,7 +395,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                             ArrayValueSpecification arrayValueSpecification = new ArrayValueSpecification();
                             initValue.ArrayValueSpecification = arrayValueSpecification;
 
-                            var linkedImplementationDataTypeElement = implementationDataTypeElement.GetLinkedEaElementInfo(eaRepository, "Usage", string.Empty);
+                            var linkedImplementationDataTypeElement = implementationDataTypeElement.GetUsedEaElementInfo(eaRepository);
                             if (linkedImplementationDataTypeElement == null)
                             {
                                 return initValue;
