@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Alea.Common.SystemTools;
+using Alea.Common.Other;
 namespace Alea.Common.EaTools {
 
     class EaConsole {
@@ -31,19 +32,19 @@ namespace Alea.Common.EaTools {
         }
 
         public static void Output(string text, EA.Element eaElement) {
-            Output(text, eaElement.ElementID | 0x10000000);
+            Output(text, eaElement.ElementID | Constants.EaConsoleElementMask);
         }
 
         public static void Output(string text, EA.Method eaMethod) {
-            Output(text, eaMethod.MethodID | 0x20000000);
+            Output(text, eaMethod.MethodID | Constants.EaConsoleMethodMask);
         }
 
         public static void Output(string text, EA.Attribute eaAttribute) {
-            Output(text, eaAttribute.AttributeID | 0x40000000);
+            Output(text, eaAttribute.AttributeID | Constants.EaConsoleAttributeMask);
         }
 
         public static void Output(string text, EA.Package eaPackage) {
-            Output(text, eaPackage.PackageID | 0x01000000);
+            Output(text, eaPackage.PackageID | Constants.EaConsolePackageMask);
         }
 
         private static void Output(string text, int id) {

@@ -127,8 +127,7 @@ namespace Alea.Common.EaTools {
                  && (eaElement.ElementID == eaConnector.ClientID)) {
 
 
-                    int supplierId = eaConnector.SupplierID;
-                    Element eaSupplierElement = eaRepository.GetElementByID(supplierId);
+                    Element eaSupplierElement = eaRepository.GetElementByID(eaConnector.SupplierID);
                     if (eaSupplierElement.FQStereotype == supplierFQStereotype ) {
                         string path = EaElementTools.GetElementPath(eaSupplierElement, eaRepository);
                         LinkedEaElementInfo linkedEaElementInfo = new LinkedEaElementInfo() {
@@ -161,8 +160,7 @@ namespace Alea.Common.EaTools {
                  && (eaElement.ElementID == eaConnector.ClientID)) {
 
 
-                    int supplierId = eaConnector.SupplierID;
-                    Element eaSupplierElement = eaRepository.GetElementByID(supplierId);
+                    Element eaSupplierElement = eaRepository.GetElementByID(eaConnector.SupplierID);
                     string path = EaElementTools.GetElementPath(eaSupplierElement, eaRepository);
                     LinkedEaElementInfo linkedEaElementInfo = new LinkedEaElementInfo() {
                         ConnectorName = eaConnector.Name
@@ -191,8 +189,7 @@ namespace Alea.Common.EaTools {
                 if ((eaConnector.Type == connectorType)
                     && (eaElement.ElementID == eaConnector.ClientID)) {
 
-                    int supplierId = eaConnector.SupplierID;
-                    Element eaSupplierElement = eaRepository.GetElementByID(supplierId);
+                    Element eaSupplierElement = eaRepository.GetElementByID(eaConnector.SupplierID);
                     string path = EaElementTools.GetElementPath(eaSupplierElement, eaRepository);
                     var linkedEaElementInfo = new LinkedEaElementInfo() {
                         ConnectorName = eaConnector.Name
@@ -216,8 +213,7 @@ namespace Alea.Common.EaTools {
                 if ((eaConnector.Type == connectorType)
                     && (eaElement.ElementID == eaConnector.ClientID)) {
 
-                    int supplierId = eaConnector.SupplierID;
-                    Element eaSupplierElement = eaRepository.GetElementByID(supplierId);
+                    Element eaSupplierElement = eaRepository.GetElementByID(eaConnector.SupplierID);
                     if (eaSupplierElement.FQStereotype != peerFqStereotype) {
                         continue;
                     }
@@ -236,17 +232,15 @@ namespace Alea.Common.EaTools {
         }
         public static List<LinkedEaElementInfo> GetUsedUnitsInfos(Element eaElement, Repository eaRepository) {
 
-            List<LinkedEaElementInfo> usedDataTypes = Alea.Common.EaTools
-                .EaElementLink
-                .GetLinkedEaElementInfos(eaElement, eaRepository, "Usage");
+            List<LinkedEaElementInfo> usedEaElementInfos = GetLinkedEaElementInfos(eaElement, eaRepository, "Usage");
 
             List<LinkedEaElementInfo> usedUnits = new List<LinkedEaElementInfo>();
 
-            foreach (var service in usedDataTypes)
+            foreach (var usedEaElementInfo in usedEaElementInfos)
             {
-                if (service.FQStereotype == "Alea::Unit")
+                if (usedEaElementInfo.FQStereotype == "Alea::Unit")
                 {
-                    usedUnits.Add(service);
+                    usedUnits.Add(usedEaElementInfo);
                 }
             }
 

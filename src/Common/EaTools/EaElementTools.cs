@@ -91,10 +91,10 @@ namespace Alea.Common.EaTools
 
         public static EA.Element GetSelectedElement(EA.Repository eaRepository)
         {
-            dynamic dyna;
-            if (eaRepository.GetTreeSelectedItem(out dyna) != EA.ObjectType.otElement)
+            dynamic selectedItem;
+            if (eaRepository.GetTreeSelectedItem(out selectedItem) != EA.ObjectType.otElement)
                 return null;
-            return dyna as EA.Element;
+            return selectedItem as EA.Element;
         }
 
 
@@ -114,7 +114,6 @@ namespace Alea.Common.EaTools
             for (Int16 taggedValueIdx = 0; taggedValueIdx < eaElement.TaggedValues.Count; taggedValueIdx++)
             {
                 EA.TaggedValue eaTaggedValue = eaElement.TaggedValues.GetAt(taggedValueIdx);
-                String name = eaTaggedValue.Name;
                 if (eaTaggedValue.Name == taggedValueName)
                 {
                     eaElement.TaggedValues.DeleteAt(taggedValueIdx, true);
@@ -238,8 +237,8 @@ namespace Alea.Common.EaTools
                 return "Alea::Application Array Element";
             else if (element is ArXml.ApplicationPrimitiveDataType)
             {
-                ArXml.ApplicationPrimitiveDataType appDataTypeString = (element as ArXml.ApplicationPrimitiveDataType);
-                if (!String.IsNullOrEmpty(appDataTypeString.Category) && appDataTypeString.Category == "STRING")
+                ArXml.ApplicationPrimitiveDataType applicationPrimitiveDataType = (element as ArXml.ApplicationPrimitiveDataType);
+                if (!String.IsNullOrEmpty(applicationPrimitiveDataType.Category) && applicationPrimitiveDataType.Category == "STRING")
                 {
                     EaConsole.Output(String.Format("Warning: The APPLICATION-PRIMITIVE-DATA-TYPE \"{0}\" has the CATEGORY STRING. This is not supported by Alea. Recommended action: Remove the Arxml Element. ", element.ShortName));
                     return null;
@@ -501,21 +500,21 @@ namespace Alea.Common.EaTools
 
         internal static EA.Element CreateNewEaElementAndConnect(this string name, string type, EA.Collection eaElementsCollection, EA.Element eaSupplierElement, string connectorType, string connectorStereotype = "", ReportMode report = ReportMode.Report)
         {
-            EA.Element eaService = eaElementsCollection.AddNew(name, type);
-            eaService.Update();
-            EaElementTools.ConnectEaElements(eaService, eaSupplierElement, connectorType, connectorStereotype, ReportMode.DontReport);
+            EA.Element eaNewElement = eaElementsCollection.AddNew(name, type);
+            eaNewElement.Update();
+            EaElementTools.ConnectEaElements(eaNewElement, eaSupplierElement, connectorType, connectorStereotype, ReportMode.DontReport);
             if (report == ReportMode.Report)
-                EaConsole.Output(String.Format("Information: Added new {0} and connected it to \"{1}\". ", type, eaSupplierElement.Name), eaService);
-            return eaService;
+                EaConsole.Output(String.Format("Information: Added new {0} and connected it to \"{1}\". ", type, eaSupplierElement.Name), eaNewElement);
+            return eaNewElement;
         }
 
         internal static EA.Element CreateNewEaElement(this string name, string type, EA.Collection eaElementsCollection, ReportMode report = ReportMode.Report)
         {
-            EA.Element eaService = eaElementsCollection.AddNew(name, type);
-            eaService.Update();
+            EA.Element eaNewElement = eaElementsCollection.AddNew(name, type);
+            eaNewElement.Update();
             if (report == ReportMode.Report)
-                EaConsole.Output(String.Format("Information: Added new {0} \"{1}\". ", type, name), eaService);
-            return eaService;
+                EaConsole.Output(String.Format("Information: Added new {0} \"{1}\". ", type, name), eaNewElement);
+            return eaNewElement;
         }
 
         /// <summary>
@@ -554,8 +553,7 @@ namespace Alea.Common.EaTools
             {
                 if (eaConnector.Type == "Realisation" && eaElement.ElementID == eaConnector.SupplierID)
                 {
-                    int clientID = eaConnector.ClientID;
-                    EA.Element eaClientElement = eaRepository.GetElementByID(clientID);
+                    EA.Element eaClientElement = eaRepository.GetElementByID(eaConnector.ClientID);
                     if (eaClientElement.FQStereotype == "Alea::Software Element")
                         return true;
                     if (eaClientElement.ParentID > 0 && 
@@ -573,8 +571,7 @@ namespace Alea.Common.EaTools
             {
                 if (eaConnector.Type == "Realisation" && eaElement.ElementID == eaConnector.SupplierID)
                 {
-                    int clientID = eaConnector.ClientID;
-                    EA.Element eaClientElement = eaRepository.GetElementByID(clientID);
+                    EA.Element eaClientElement = eaRepository.GetElementByID(eaConnector.ClientID);
                     if (eaClientElement.FQStereotype == "Alea::Software Element")
                         realizedBySwcElements.Add(eaClientElement);
                     if (eaClientElement.ParentID > 0)

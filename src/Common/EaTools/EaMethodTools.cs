@@ -44,7 +44,7 @@ namespace Alea.Common.EaTools
                 }
             }
             if (createNewIfNotExists == true) {
-                EA.MethodTag tagValue = (EA.MethodTag)eaMethod.TaggedValues.AddNew(taggedValueName, string.Empty);
+                EA.MethodTag tagValue = eaMethod.TaggedValues.AddNew(taggedValueName, string.Empty);
                 tagValue.Value = value;
                 tagValue.Update();
                 eaMethod.TaggedValues.Refresh();
@@ -94,15 +94,15 @@ namespace Alea.Common.EaTools
             var existingMethods = new Dictionary<string, EA.Method>();
             for (int i = eaElement.Methods.Count - 1; i >= 0; i--)
             {
-                var m = eaElement.Methods.GetAt((short)i);
-                string uuid = GetUuid((EA.Method)m);
+                EA.Method m = eaElement.Methods.GetAt((short)i);
+                string uuid = GetUuid(m);
                 if (!uuidsOfMethodsToKeep.Contains(uuid))
                 {
                     eaElement.Methods.DeleteAt((short)i, false);
                 }
                 else
                 {
-                    existingMethods[uuid] = (EA.Method)m;
+                    existingMethods[uuid] = m;
                 }
 
             }

@@ -181,7 +181,7 @@ namespace  Alea.Common.EaTools.Finders
     {
       var listOfElements = new List<Element>();
       string escapedStereotype = normalStereotype?.Replace("'", "''");
-      EA.Collection eaListOfElements = eaRepository.GetElementSet($"select Object_ID from t_object where Stereotype='{escapedStereotype}'", 2);
+      EA.Collection eaListOfElements = eaRepository.GetElementSet(string.Format(Alea.Common.Other.Constants.SqlQueryElementsByStereotypeFormat, escapedStereotype), 2);
       foreach (EA.Element element in eaListOfElements)
       {
         if ((eaParentPackage == null || element.PackageID == eaParentPackage.PackageID))

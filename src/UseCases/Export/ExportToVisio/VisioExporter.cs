@@ -42,7 +42,7 @@ namespace Alea.UseCases.Export.ExportToVisio
             var eaApplicationPackage = FindPackage.FindByStereotype("Application", eaProject);
             if (eaApplicationPackage == null)
             {
-                EaConsole.Output($"Error: The project {eaProject.Name} does not contain an EA-Package with stereotype {"Application"}. ");
+                EaConsole.Output($"Error: The project {eaProject.Name} does not contain an EA-Package with stereotype Application. ");
                 ShowFailedMessageBox();
                 return;
             }
@@ -75,7 +75,7 @@ namespace Alea.UseCases.Export.ExportToVisio
             var visioPage = GetPageByName("Application", visioDocument);
             if (visioPage == null)
             {
-                EaConsole.Output($"Warning: Visio page {"Application"} not found. Skipping synchronization of Application. ");
+                EaConsole.Output($"Warning: Visio page Application not found. Skipping synchronization of Application. ");
             }
             else if (!UpdatePage(visioPage, eaApplicationSoftwareElements, eaProject.Name))
             {
@@ -152,7 +152,6 @@ namespace Alea.UseCases.Export.ExportToVisio
                     visioApplication.Quit();
                 }
 
-                visioApplication = null;
                 return null;
             }
         }
@@ -186,7 +185,7 @@ namespace Alea.UseCases.Export.ExportToVisio
             var i = 0;
             foreach (var supplier in suppliers)
             {
-                var shapeName = $"{"Legend_"}{supplier}";
+                var shapeName = $"Legend_{supplier}";
                 Shape shape = null;
 
                 // Create new shape if not existing
@@ -196,8 +195,8 @@ namespace Alea.UseCases.Export.ExportToVisio
                     shape.Name = shapeName;
                     SetNoLine(shape);
                     SetPinPosTopLeft(shape);
-                    SetShapeTextFontSize(shape, 14);
-                    SetShapeSizeAndPosition(shape, 30 + (i * 32), 22, 30, 10, 0);
+                    SetShapeTextFontSize(shape, Constants.VisioDefaultFontSize);
+                    SetShapeSizeAndPosition(shape, 30 + (i * (Constants.LegendItemWidth + Constants.LegendBoxHorizontalSpacing)), 22, Constants.LegendItemWidth, 10, Constants.VisioShapeDefaultAngle);
                 }
                 else
                 {
@@ -205,9 +204,9 @@ namespace Alea.UseCases.Export.ExportToVisio
                 }
 
                 shape.Text = supplier;
-                var constants = Constants.MapSupplierColors[supplier];
-                SetShapeBackgroundColor(shape, constants.BackgroundColor);
-                SetShapeTextColor(shape, constants.TextColor);
+                var shapeColors = Constants.MapSupplierColors[supplier];
+                SetShapeBackgroundColor(shape, shapeColors.BackgroundColor);
+                SetShapeTextColor(shape, shapeColors.TextColor);
 
                 i++;
             }
@@ -215,7 +214,7 @@ namespace Alea.UseCases.Export.ExportToVisio
             var legendBoxShape = FindExistingShape(page, "LegendBox");
             if (legendBoxShape != null)
             {
-                SetShapeSizeAndPosition(legendBoxShape, 25, 30, 10 + (i * 32), 22, 0);
+                SetShapeSizeAndPosition(legendBoxShape, Constants.LegendBoxXPos, Constants.LegendBoxYPos, Constants.LegendBoxHorizontalPadding + (i * (Constants.LegendItemWidth + Constants.LegendBoxHorizontalSpacing)), Constants.LegendBoxHeight, Constants.VisioShapeDefaultAngle);
             }
         }
 
@@ -342,7 +341,7 @@ namespace Alea.UseCases.Export.ExportToVisio
                     shape.Name = eaSoftwareElementByName.Key;
                     SetNoLine(shape);
                     SetPinPosTopLeft(shape);
-                    SetShapeTextFontSize(shape, 14);
+                    SetShapeTextFontSize(shape, Constants.VisioDefaultFontSize);
                     SetDefaultSizeAndPosition(shape, eaSoftwareElementByName.Value);
                 }
 
@@ -409,8 +408,7 @@ namespace Alea.UseCases.Export.ExportToVisio
         private static void SetShapeTextFontSize(Shape shape, int pt)
         {
             // Font size (using formula)
-            var formulaU = $"{pt} pt";
-            shape.CellsSRC[3, 0, 7].FormulaU = formulaU;
+            shape.CellsSRC[3, 0, 7].FormulaU = $"{pt} pt";
         }
 
         private static void SetShapeTextColor(Shape shape, string colorRgb)
