@@ -1,5 +1,6 @@
 namespace Alea.UseCases.Import.ImportArxml
 {
+    using Alea.Common.Other;
     using Alea.UseCases.Import.ImportArxml.ConnectorUpdaters;
     using Alea.UseCases.Import.ImportArxml.ElementUpdaters;
 
@@ -48,47 +49,47 @@ namespace Alea.UseCases.Import.ImportArxml
 
             if (arxmlElement is ArXml.ApplicationArrayDataType)
             {
-                updater = Updaters["Application Array Data Type"];
+                updater = Updaters[Constants.UpdateApplicationArrayDataType];
             }
             else if (arxmlElement is ArXml.ApplicationRecordDataType)
             {
-                updater = Updaters["Application Structure Data Type"];
+                updater = Updaters[Constants.UpdateApplicationStructureDataType];
             }
             else if (arxmlElement is ArXml.ApplicationPrimitiveDataType)
             {
-                updater = Updaters["Application Primitive Data Type"];
+                updater = Updaters[Constants.UpdateApplicationValueDataType];
             }
             else if (arxmlElement is ArXml.ClientServerInterface)
             {
-                updater = Updaters["Client Server Interface"];
+                updater = Updaters[Constants.UpdateClientServerInterface];
             }
             else if (arxmlElement is ArXml.CompuMethod)
             {
-                updater = Updaters["Compu Method"];
+                updater = Updaters[Constants.UpdateCompuMethod];
             }
             else if (arxmlElement is ArXml.DataConstr)
             {
-                updater = Updaters["Data Constr"];
+                updater = Updaters[Constants.UpdateDataConstr];
             }
             else if (arxmlElement is ArXml.ImplementationDataType)
             {
-                updater = Updaters["Implementation DataT ype"];
+                updater = Updaters[Constants.UpdateImplementationDataType];
             }
             else if (arxmlElement is ArXml.ModeDeclarationGroup)
             {
-                updater = Updaters["Mode Declaration Group"];
+                updater = Updaters[Constants.UpdateModeDeclarationGroup];
             }
             else if (arxmlElement is ArXml.ModeSwitchInterface)
             {
-                updater = Updaters["Mode Switch Interface"];
+                updater = Updaters[Constants.UpdateModeSwitchInterface];
             }
             else if (arxmlElement is ArXml.SenderReceiverInterface)
             {
-                updater = Updaters["Sender Receiver Interface"];
+                updater = Updaters[Constants.UpdateSenderReceiverInterface];
             }
             else if (arxmlElement is ArXml.SwBaseType)
             {
-                updater = Updaters["Base Type"];
+                updater = Updaters[Constants.UpdateBaseType];
             }
             else if (arxmlElement is ArXml.ApplicationSwComponentType
                   || arxmlElement is ArXml.ParameterSwComponentType
@@ -99,27 +100,22 @@ namespace Alea.UseCases.Import.ImportArxml
                   || arxmlElement is ArXml.ServiceProxySwComponentType
                   || arxmlElement is ArXml.ServiceSwComponentType)
             {
-                updater = Updaters["Component Type"];
+                updater = Updaters[Constants.UpdateComponentType];
             }
             else if (arxmlElement is ArXml.TriggerInterface)
             {
-                updater = Updaters["Trigger Interface"];
+                updater = Updaters[Constants.UpdateTriggerInterface];
             }
             else if (arxmlElement is ArXml.Unit)
             {
-                updater = Updaters["Unit"];
+                updater = Updaters[Constants.UpdateUnit];
             }
             else if (arxmlElement is ArXml.DataTypeMappingSet)
             {
-                updater = Updaters["Data Mapping Set"];
+                updater = Updaters[Constants.UpdateDataMappingSet];
             }
 
-            if (updater != null)
-            {
-                return updater;
-            }
-
-            return null;
+            return updater;
         }
 
         public static global::System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase> Updaters
@@ -128,21 +124,21 @@ namespace Alea.UseCases.Import.ImportArxml
             private set;
         } = new global::System.Collections.Generic.Dictionary<string, ElementUpdaters.UpdateBase>()
         {
-            { "Application Array Data Type"        , new UpdateApplicationArrayDataType()     },
-            { "Application Structure Data Type"    , new UpdateApplicationStructureDataType() },
-            { "Application Primitive Data Type"    , new UpdateApplicationPrimitiveDataType() },
-            { "Base Type"                          , new UpdateSwBaseType()                   },
-            { "Client Server Interface"            , new UpdateClientServerInterface()        },
-            { "Component Type"                     , new UpdateSwComponentType()              },
-            { "Compu Method"                       , new UpdateCompuMethod()                  },
-            { "Data Constr"                        , new UpdateDataConstr()                   },
-            { "Implementation DataT ype"           , new UpdateImplementationDataType()       },
-            { "Mode Declaration Group"             , new UpdateModeDeclarationGroup()         },
-            { "Mode Switch Interface"              , new UpdateModeSwitchInterface()          },
-            { "Sender Receiver Interface"          , new UpdateSenderReceiverInterface()      },
-            { "Trigger Interface"                  , new UpdateTriggerInterface()             },
-            { "Unit"                               , new UpdateUnit()                         },
-            { "Data Mapping Set"                   , new UpdateDataTypeMappingSet()           },
+            { Constants.UpdateApplicationArrayDataType, new UpdateApplicationArrayDataType() },
+            { Constants.UpdateApplicationStructureDataType, new UpdateApplicationStructureDataType() },
+            { Constants.UpdateApplicationValueDataType, new UpdateApplicationPrimitiveDataType() },
+            { Constants.UpdateBaseType, new UpdateSwBaseType() },
+            { Constants.UpdateClientServerInterface, new UpdateClientServerInterface() },
+            { Constants.UpdateComponentType, new UpdateSwComponentType() },
+            { Constants.UpdateCompuMethod, new UpdateCompuMethod() },
+            { Constants.UpdateDataConstr, new UpdateDataConstr() },
+            { Constants.UpdateImplementationDataType, new UpdateImplementationDataType() },
+            { Constants.UpdateModeDeclarationGroup, new UpdateModeDeclarationGroup() },
+            { Constants.UpdateModeSwitchInterface, new UpdateModeSwitchInterface() },
+            { Constants.UpdateSenderReceiverInterface, new UpdateSenderReceiverInterface() },
+            { Constants.UpdateTriggerInterface, new UpdateTriggerInterface() },
+            { Constants.UpdateUnit, new UpdateUnit() },
+            { Constants.UpdateDataMappingSet, new UpdateDataTypeMappingSet() },
         };
     }
 }

@@ -45,8 +45,6 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
 
             foreach (var connector in CompositionSwComponentType.Connectors)
             {
-                string uuid = connector.UUID;
-
                 if (!eaElementsByPath.ContainsKey(connector.ProviderIRef.TargetPPortRef.Text))
                 {
                     Common.EaTools.EaConsole.Output(string.Format(
@@ -68,7 +66,7 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
                 }
 
                 var eaRequiredPort = eaElementsByPath[connector.RequesterIRef.TargetRPortRef.Text];
-                ElementConnectorUpdater.ConnectElements(eaProvidedPort, eaRequiredPort, uuid, null, "Alea::AUTOSAR Connector", eaRepository);
+                ElementConnectorUpdater.ConnectElements(eaProvidedPort, eaRequiredPort, connector.UUID, null, "Alea::AUTOSAR Connector", eaRepository);
             }
 
             CompositionSwComponentType = null;

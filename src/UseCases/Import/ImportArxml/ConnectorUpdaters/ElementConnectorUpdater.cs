@@ -33,10 +33,10 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
 
         public static void RunConnectorUpdate(Dictionary<string, Element> eaElementsByPath, Repository eaRepository)
         {
-            foreach (var p in EaElementAndPathToConnect)
+            foreach (var eaElementAndPaths in EaElementAndPathToConnect)
             {
-                var eaElement = p.Key;
-                var paths = p.Value;
+                var eaElement = eaElementAndPaths.Key;
+                var paths = eaElementAndPaths.Value;
 
                 var connectors = new Dictionary<int, ConnectorInfo>();
 
@@ -56,8 +56,8 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
                             continue;
                         }
 
-                        var eaPortPrototype = eaElementsByPath[path];
-                        connectors[eaPortPrototype.ElementID] = new ConnectorInfo
+                        var eaSupplierElement = eaElementsByPath[path];
+                        connectors[eaSupplierElement.ElementID] = new ConnectorInfo
                         {
                             Type = "Usage"
                         };
@@ -102,11 +102,11 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
         {
             var newConnectors = new Dictionary<int, ConnectorInfo>();
 
-            foreach (var x in eaElementsToBeConnected)
+            foreach (var eaElementAndConnectorName in eaElementsToBeConnected)
             {
-                newConnectors[x.Key.ElementID] = new ConnectorInfo
+                newConnectors[eaElementAndConnectorName.Key.ElementID] = new ConnectorInfo
                 {
-                    Name = x.Value,
+                    Name = eaElementAndConnectorName.Value,
                     Type = "Usage"
                 };
             }
@@ -146,7 +146,6 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
                     dynamic eaConnector = eaElement.Connectors.AddNew(eaSupplier.Value.Name, eaSupplier.Value.Type);
                     eaConnector.ClientID = eaElement.ElementID;
                     eaConnector.SupplierID = eaSupplier.Key;
-                    var eaElementByUuid = eaRepository.GetElementByID(eaSupplier.Key);
                     eaConnector.Update();
                 }
             }

@@ -24,11 +24,11 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
             });
         }
 
-        internal static void AddRequiredPortToBeConnectedLaterOn(Element eaProvidedPort, string pathToPortPrototype)
+        internal static void AddRequiredPortToBeConnectedLaterOn(Element eaRequiredPort, string pathToPortPrototype)
         {
             Infos.Add(new Info
             {
-                EaSourceElement = eaProvidedPort,
+                EaSourceElement = eaRequiredPort,
                 DestinationPath = pathToPortPrototype,
                 ConnectorType = "Usage"
             });            

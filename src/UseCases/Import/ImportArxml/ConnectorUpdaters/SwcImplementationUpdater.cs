@@ -10,12 +10,12 @@ namespace Alea.UseCases.Import.ImportArxml.ConnectorUpdaters
         {
             var behaviorPath = swcImplementation.BehaviorRef.Text;
             var index = behaviorPath.LastIndexOf("/");
-            var nvBlockPath = behaviorPath.Substring(0, index);
+            var swComponentTypePath = behaviorPath.Substring(0, index);
 
-            if (eaElementsByPath.ContainsKey(nvBlockPath))
+            if (eaElementsByPath.ContainsKey(swComponentTypePath))
             {
-                dynamic eaSensorActuator = eaElementsByPath[nvBlockPath];
-                EaElementTools.SetTaggedValue(eaSensorActuator, "Sw. Impl. Uuid", swcImplementation.UUID, ReportMode.DontReport);
+                var eaSoftwareElement = eaElementsByPath[swComponentTypePath];
+                EaElementTools.SetTaggedValue(eaSoftwareElement, "Sw. Impl. Uuid", swcImplementation.UUID, ReportMode.DontReport);
             }
         }
     }

@@ -12,7 +12,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         {
             ApplicationArrayDataType applicationArrayDataType = element as ApplicationArrayDataType;
 
-            UpdateCommon.SetSwCalibractionAccess(eaElement, applicationArrayDataType.SwDataDefProps);
+            UpdateCommon.SetSwCalibrationAccess(eaElement, applicationArrayDataType.SwDataDefProps);
             if (!string.IsNullOrEmpty(applicationArrayDataType.DynamicArraySizeProfile))
             {
                 EaElementTools.SetTaggedValue(eaElement, "Dynamic Array Size Profile", Constants.MapDynamicArraySizeProfileFromArxmlToEa[applicationArrayDataType.DynamicArraySizeProfile], ReportMode.DontReport);

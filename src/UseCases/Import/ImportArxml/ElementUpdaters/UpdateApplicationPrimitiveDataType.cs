@@ -23,7 +23,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                         break;
                     }
             }
-            UpdateCommon.SetSwCalibractionAccess(eaElement, applicationPrimitiveDataType.SwDataDefProps);
+            UpdateCommon.SetSwCalibrationAccess(eaElement, applicationPrimitiveDataType.SwDataDefProps);
             UpdateCommon.AddAllElementsToBeConnected(eaElement, applicationPrimitiveDataType.SwDataDefProps);
             UpdateCommon.UpdateInvalidValue(eaElement, applicationPrimitiveDataType.SwDataDefProps);
         }

@@ -12,7 +12,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         {
             ApplicationRecordDataType applicationRecordDataType = element as ApplicationRecordDataType;
 
-            UpdateCommon.SetSwCalibractionAccess(eaElement, applicationRecordDataType.SwDataDefProps);
+            UpdateCommon.SetSwCalibrationAccess(eaElement, applicationRecordDataType.SwDataDefProps);
             if ((applicationRecordDataType.Elements != null) && (applicationRecordDataType.Elements.Count > 0))
             {
                 List<ArXml.Element> children = new List<ArXml.Element>();
@@ -58,14 +58,14 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
         private void SetSubElementNote(ApplicationRecordElement applicationRecordElement, EA.Element eaSubElement)
         {
-            string txt = string.Empty;
+            string notes = string.Empty;
             if ((applicationRecordElement.Desc != null) && (applicationRecordElement.Desc.L2 != null))
             {
-                txt = applicationRecordElement.Desc.L2.Text;
+                notes = applicationRecordElement.Desc.L2.Text;
             }
-            if (eaSubElement.Notes != txt)
+            if (eaSubElement.Notes != notes)
             {
-                eaSubElement.Notes = txt;
+                eaSubElement.Notes = notes;
                 eaSubElement.Update();
             }
         }

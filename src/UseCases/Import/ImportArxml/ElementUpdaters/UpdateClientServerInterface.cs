@@ -47,8 +47,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 }
             }
 
-            var addMethods = EaMethodTools.CreateMethods(eaElement, operations);
-            return addMethods;
+            return EaMethodTools.CreateMethods(eaElement, operations);
         }
 
         private static void UpdateOperations(Element eaElement, List<Method> eaMethods, ClientServerInterface clientServerInterface)

@@ -12,12 +12,12 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
     internal abstract class UpdateCommon
     {
-        internal static void SetSwCalibractionAccess(Element eaElement, SwDataDefProps swDataDefProps)
+        internal static void SetSwCalibrationAccess(Element eaElement, SwDataDefProps swDataDefProps)
         {
             if (swDataDefProps != null && !string.IsNullOrEmpty(swDataDefProps.SwDataDefPropsVariants[0].SwCalibrationAccess))
             {
-                var swCalibractionAccess = swDataDefProps.SwDataDefPropsVariants[0].SwCalibrationAccess;
-                EaElementTools.SetTaggedValue(eaElement, "Calibration Access", Constants.MapCalibrationAccessFromArxmlToEa[swCalibractionAccess], ReportMode.DontReport);
+                var swCalibrationAccess = swDataDefProps.SwDataDefPropsVariants[0].SwCalibrationAccess;
+                EaElementTools.SetTaggedValue(eaElement, "Calibration Access", Constants.MapCalibrationAccessFromArxmlToEa[swCalibrationAccess], ReportMode.DontReport);
             }
             else
             {

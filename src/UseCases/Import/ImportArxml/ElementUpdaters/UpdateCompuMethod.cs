@@ -14,8 +14,6 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
     {
         internal override void Update(EA.Element eaElement, ArXml.Element arxmlElement, EA.Repository eaRepository)
         {
-            var name = eaElement.Name;
-
             var compuMethod = arxmlElement as ArXml.CompuMethod;
 
             // Actions to update the compu method
@@ -61,18 +59,18 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 return;
             }
 
-            var stereotype = Constants.MapCategoryFromArxmlToEa[compuMethod.Category];
+            var category = Constants.MapCategoryFromArxmlToEa[compuMethod.Category];
 
             foreach (var compuScale in compuMethod.CompuInternalToPhys.CompuScales)
             {
                 var index = eaElement.Attributes.Count;
                 var name = GetAttributeName(compuScale, index, compuMethod.Category);
 
-                var eaAttribute = AddNewAttribute(eaElement, name, index, stereotype);
-                SetAttributeInitValue(eaElement, eaAttribute, compuScale, stereotype);
-                AddScalingFactorAndValue(eaAttribute, compuScale, stereotype);
+                var eaAttribute = AddNewAttribute(eaElement, name, index, category);
+                SetAttributeInitValue(eaElement, eaAttribute, compuScale, category);
+                AddScalingFactorAndValue(eaAttribute, compuScale, category);
                 AddIntervalTypes(eaAttribute, compuScale);
-                AddAdditionalNameTags(eaAttribute, compuScale, stereotype);
+                AddAdditionalNameTags(eaAttribute, compuScale, category);
                 AddNote(eaAttribute, compuScale);
 
                 eaElement.Attributes.Refresh();
@@ -82,7 +80,6 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         private static string GetAttributeName(
             ArXml.CompuScale compuScale, int index, string category)
         {
-            var compuScaleIndex = index;
             var name = compuScale.Symbol;
             if (string.IsNullOrEmpty(name) && compuScale.CompuConst != null)
             {
@@ -102,7 +99,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 }
                 else
                 {
-                    name = string.Format("_anonymous{0}", compuScaleIndex.ToString("D3"));
+                    name = string.Format("_anonymous{0}", index.ToString("D3"));
                 }
             }
 
@@ -145,18 +142,15 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 case "Scale-LinearAndTextTable":
                     if (compuScale.LowerLimit == null || compuScale.UpperLimit == null)
                     {
-                        const string init = "";
-                        eaAttribute.Default = init;
+                        eaAttribute.Default = "";
                     }
                     else if (compuScale.LowerLimit.Text != compuScale.UpperLimit.Text)
                     {
-                        var init = string.Format("{0} to {1}", compuScale.LowerLimit.Text, compuScale.UpperLimit.Text);
-                        eaAttribute.Default = init;
+                        eaAttribute.Default = string.Format("{0} to {1}", compuScale.LowerLimit.Text, compuScale.UpperLimit.Text);
                     }
                     else
                     {
-                        var init = compuScale.LowerLimit.Text;
-                        eaAttribute.Default = init;
+                        eaAttribute.Default = compuScale.LowerLimit.Text;
                     }
 
                     break;

@@ -1,6 +1,3 @@
-using System;
-using System.Diagnostics.Eventing.Reader;
-using System.Linq;
 using Alea.UseCases.Import.ImportArxml.ConnectorUpdaters;
 using EA;
 
@@ -25,9 +22,9 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         {
             var count = 0;
 
-            foreach (dynamic x in eaElement.Elements)
+            foreach (Element eaChildElement in eaElement.Elements)
             {
-                if (x.FQStereotype == "Alea::Data Type Map")
+                if (eaChildElement.FQStereotype == "Alea::Data Type Map")
                     count++;
             }
 
@@ -55,7 +52,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         private void AddNewEaDataMapsSubElements(Element eaElement, int count)
         {
             for (var i = 0; i < count; i++)
-                ((Element)eaElement.Elements.AddNew(string.Format("DataMap{0}", count.ToString("D3")), "Alea::Data Type Map")).Update();
+                eaElement.Elements.AddNew(string.Format("DataMap{0}", count.ToString("D3")), "Alea::Data Type Map").Update();
 
             eaElement.Elements.Refresh();
         }
@@ -65,7 +62,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
             for (short i = 0; i < dataTypeMappingSet.DataTypeMaps.Count; i++)
             {
                 Element eaDataTypeMap = eaElement.Elements.GetAt(i);
-                eaDataTypeMap.Name = string.Format("DataMap{0}", i.ToString("D3"), "Alea::Data Type Map");
+                eaDataTypeMap.Name = string.Format("DataMap{0}", i.ToString("D3"));
                 eaDataTypeMap.Update();
 
                 ElementConnectorUpdater.AddEaElementAndPathToBeConnectedLaterOn(eaDataTypeMap, dataTypeMappingSet.DataTypeMaps[i].ApplicationDataTypeRef.Text);

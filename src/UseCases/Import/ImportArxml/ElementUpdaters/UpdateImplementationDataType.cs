@@ -23,7 +23,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
             SetSymbolProps(eaElement, implementationDataType);
 
-            UpdateCommon.SetSwCalibractionAccess(eaElement, implementationDataType.SwDataDefProps);
+            UpdateCommon.SetSwCalibrationAccess(eaElement, implementationDataType.SwDataDefProps);
             UpdateCommon.UpdateInvalidValue(eaElement, implementationDataType.SwDataDefProps);
             UpdateNativeTypeQualifier(eaElement, implementationDataType);
 
@@ -73,7 +73,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
             UpdateCommon.UpdateBaseProperties(eaElement, implementationDataTypeElement, null);
             UpdateCommon.UpdateElementProperties(eaElement, implementationDataTypeElement);
 
-            SetSwCalibractionAccess(eaElement, implementationDataTypeElement);
+            SetSwCalibrationAccess(eaElement, implementationDataTypeElement);
             SetUuid(eaElement, implementationDataTypeElement);
             SetArrayElements(eaElement, implementationDataTypeElement);
             SetCategory(eaElement, implementationDataTypeElement);
@@ -139,7 +139,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
             }
         }
 
-        private static void SetSwCalibractionAccess(EA.Element eaElement, ArXml.ImplementationDataTypeElement implementationDataTypeElement)
+        private static void SetSwCalibrationAccess(EA.Element eaElement, ArXml.ImplementationDataTypeElement implementationDataTypeElement)
         {
             if (implementationDataTypeElement.SwDataDefProps != null
              && implementationDataTypeElement.SwDataDefProps.SwDataDefPropsVariants.Count > 0

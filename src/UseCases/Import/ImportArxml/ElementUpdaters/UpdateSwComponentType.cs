@@ -95,9 +95,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 }
             }
 
-            List<EA.Element> ret = EaElementTools.CreateChildElements(eaSoftwareElement, allPortsRunnablesAndEvents, null);
-
-            return ret;
+            return EaElementTools.CreateChildElements(eaSoftwareElement, allPortsRunnablesAndEvents, null);
         }
 
         private static void UpdatePortsRunnablesAndEvents(List<EA.Element> eaPortsRunnablesAndEvents, SwComponentType swComponentType,
@@ -167,8 +165,8 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                     var eaEvent = eaPortsRunnablesAndEvents[offset];
                     eaEvent.Name = eventEl.ShortName;
 
-                    var eaRunnabledId = GetLastPartOfPath(eventEl.StartOnEventRef.Text);
-                    var eaRunnable = eaRunnables[eaRunnabledId];
+                    var runnableName = GetLastPartOfPath(eventEl.StartOnEventRef.Text);
+                    var eaRunnable = eaRunnables[runnableName];
 
                     // Timing event
                     if (eventEl is TimingEvent)
@@ -192,24 +190,24 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                         var operationInvokedEvent = eventEl as OperationInvokedEvent;
                         var contextPortRefName = GetLastPartOfPath(operationInvokedEvent.OperationIRef.ContextPPortRef.Text);
 
-                        var targetProvidedOpperationRefName = GetLastPartOfPath(operationInvokedEvent.OperationIRef.TargetProvidedOperationRef.Text);
+                        var targetProvidedOperationRefName = GetLastPartOfPath(operationInvokedEvent.OperationIRef.TargetProvidedOperationRef.Text);
 
                         // Create connectors - reversed directions
-                        var connector = new List<ElementConnectorUpdater.ConnectorInfo>();
-                        connector.Add(new ElementConnectorUpdater.ConnectorInfo
+                        var connectors = new List<ElementConnectorUpdater.ConnectorInfo>();
+                        connectors.Add(new ElementConnectorUpdater.ConnectorInfo
                         {
-                            Name = targetProvidedOpperationRefName,
+                            Name = targetProvidedOperationRefName,
                             SupplierId = eaPorts[contextPortRefName].ElementID,
                             Type = "Alea::AUTOSAR Connector"
                         });
 
-                        connector.Add(new ElementConnectorUpdater.ConnectorInfo
+                        connectors.Add(new ElementConnectorUpdater.ConnectorInfo
                         {
                             SupplierId = eaRunnable.ElementID,
                             Type = "Alea::AUTOSAR Connector"
                         });
 
-                        ElementConnectorUpdater.ConnectElements(eaEvent, connector, eaRepository);
+                        ElementConnectorUpdater.ConnectElements(eaEvent, connectors, eaRepository);
                     }
                     // External Trigger
                     else if (eventEl is ExternalTriggerOccuredEvent)
@@ -217,21 +215,21 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                         var externalTriggerOccuredEvent = eventEl as ExternalTriggerOccuredEvent;
                         var contextRPortRefName = GetLastPartOfPath(externalTriggerOccuredEvent.TriggerIRef.ContextRPortRef.Text);
                         var targetTriggerRefName = GetLastPartOfPath(externalTriggerOccuredEvent.TriggerIRef.TargetTriggerRef.Text);
-                        var connector = new List<ElementConnectorUpdater.ConnectorInfo>();
-                        connector.Add(new ElementConnectorUpdater.ConnectorInfo
+                        var connectors = new List<ElementConnectorUpdater.ConnectorInfo>();
+                        connectors.Add(new ElementConnectorUpdater.ConnectorInfo
                         {
                             Name = targetTriggerRefName,
                             SupplierId = eaPorts[contextRPortRefName].ElementID,
                             Type = "Alea::AUTOSAR Connector"
                         });
 
-                        connector.Add(new ElementConnectorUpdater.ConnectorInfo
+                        connectors.Add(new ElementConnectorUpdater.ConnectorInfo
                         {
                             SupplierId = eaRunnable.ElementID,
                             Type = "Alea::AUTOSAR Connector"
                         });
 
-                        ElementConnectorUpdater.ConnectElements(eaEvent, connector, eaRepository);
+                        ElementConnectorUpdater.ConnectElements(eaEvent, connectors, eaRepository);
                     }
 
                     eaEvent.Update();
@@ -262,8 +260,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 allPortAccesses.Add(synchronousServerCallPoint);
             }
 
-            List<EA.Element> ret = EaElementTools.CreateChildElements(eaRunnable, allPortAccesses, map);
-            return ret;
+            return EaElementTools.CreateChildElements(eaRunnable, allPortAccesses, map);
         }
 
         private static void UpdatePortAccesses(List<EA.Element> eaPortAccesses, RunnableEntity runnableEntity, Dictionary<string, EA.Element> eaPorts, Repository eaRepository)
