@@ -20,12 +20,10 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
 		private static void AddAndUpdateDataReceivePoints(XElement xRunnable, Dictionary<string, Element> eaDataReceivePointsByUuid, Element eaRunnable, Dictionary<string, Element> ports, ref bool xmlHasChanged, ReportMode report)
 		{
-			foreach(var x in xRunnable.Elements())
+			foreach(var xReceiverPort in xRunnable.Elements())
 			{
-				if (x.Name.ToString() != "ReceiverPort")
+				if (xReceiverPort.Name.ToString() != "ReceiverPort")
 					continue;
-
-				var xReceiverPort = x;
 
 				var uuid = XElementTools.GetUuid(xReceiverPort);
 				Element eaDataReceivePoint = null;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using EA;
-using System.Windows;
 using Alea.Common.ALRteXmlTools;
 using Alea.Common.EaTools;
 
@@ -26,12 +25,10 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
         private static void AddAndUpdateDataSendPoints(XElement xRunnable, Dictionary<string, Element> eaDataSendPointsByUuid, Element eaSoftwareElement, Dictionary<string, Element> ports, ref Boolean xmlHasChanged, ReportMode report)
         {
-            foreach (XElement x in xRunnable.Elements())
+            foreach (XElement xSenderPort in xRunnable.Elements())
             {
-                if (x.Name.ToString() == "SenderPort")
+                if (xSenderPort.Name.ToString() == "SenderPort")
                 {
-                    XElement xSenderPort = x;
-
                     string uuid = xSenderPort.GetUuid();
                     Element eaDataSendPoint = null;
 
@@ -74,14 +71,14 @@ namespace Alea.UseCases.Import.ImportALRteXml
             eaDataSendPoint.UpdateName(name, report);
         }
 
-        private static void ConnectToPort(Element eaDataReceivePoint, Dictionary<string, Element> ports, ReportMode report)
+        private static void ConnectToPort(Element eaDataSendPoint, Dictionary<string, Element> ports, ReportMode report)
         {
-            string portName = "ppase" + eaDataReceivePoint.Name;
+            string portName = "ppase" + eaDataSendPoint.Name;
 
             if (ports.ContainsKey(portName))
             {
                 Element eaPort = ports[portName];
-                eaDataReceivePoint.ConnectEaElements(ports[portName], "Usage", string.Empty, report);
+                eaDataSendPoint.ConnectEaElements(eaPort, "Usage", string.Empty, report);
             }
         }
 

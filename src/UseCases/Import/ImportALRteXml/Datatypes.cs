@@ -20,14 +20,14 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
         internal void UpdateDataTypes(Dictionary<string, XElement> xSenderPortsByName, Package eaParentPackage)
         {
-            var dataTypesPackage = (Package)EaPackageTools.GetOrCreateSubPackage(eaParentPackage, "DataTypes", "Alea::Alea Package");
+            var dataTypesPackage = EaPackageTools.GetOrCreateSubPackage(eaParentPackage, "DataTypes", "Alea::Alea Package");
 
             if (DataTypesByName == null)
                 DataTypesByName = EaHelpers.GetEaElementsByName(dataTypesPackage, "Alea::In-Code-Defined Data Type");
 
             foreach (var item in xSenderPortsByName)
             {
-                var xSenderPort = (XElement)item.Value;
+                var xSenderPort = item.Value;
                 var portName = item.Key;
 
                 var typeName = XElementTools.GetAttributeValue(xSenderPort, "Type");

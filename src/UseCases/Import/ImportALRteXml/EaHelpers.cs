@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using EA;
 using Alea.Common.EaTools;
 using Alea.Common.ALRteXmlTools;
-using System.Windows;
 
 namespace Alea.UseCases.Import.ImportALRteXml
 {
@@ -269,8 +268,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
         /// <param name="fqStereotype"></param>
         static private Dictionary<string, Element> GetChildElementsByUuid(Element eaParentElement, string fqStereotype)
         {
-            Dictionary<string, Element> elementsByName = new Dictionary<string, Element>();
-            int minTreePos = -1;
+            Dictionary<string, Element> elementsByUuid = new Dictionary<string, Element>();
 
             for (short elementIndex = 0; elementIndex < eaParentElement.Elements.Count; elementIndex++)
             {
@@ -278,15 +276,11 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
                 if (e.FQStereotype == fqStereotype)
                 {
-                    if (minTreePos == -1)
-                    {
-                        minTreePos = elementIndex;
-                    }
                     string uuid = e.GetUuid();
-                    elementsByName[uuid] = e;
+                    elementsByUuid[uuid] = e;
                 }
             }
-            return elementsByName;
+            return elementsByUuid;
         }
     }
 }

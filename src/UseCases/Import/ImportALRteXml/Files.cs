@@ -43,7 +43,6 @@ namespace Alea.UseCases.Import.ImportALRteXml
                     string oldName = eaFilesByUuid[uuid].Name;
                     if (name != oldName)
                     {
-                        eaFilesByUuid[uuid].Name = name;
                         EaConsole.Output($"Information: Updated the name from \"{oldName}\" to \"{name}\". ", eaFilesByUuid[uuid]);
 
                         eaFilesByUuid[uuid].Name = name;

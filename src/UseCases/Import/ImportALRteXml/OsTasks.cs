@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Security.Principal;
-using System.Windows;
 using Alea.Common.EaTools;
 using EA;
 

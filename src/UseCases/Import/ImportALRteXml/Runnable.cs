@@ -110,28 +110,28 @@ namespace Alea.UseCases.Import.ImportALRteXml
                 default:
                     return null;
             }
-            Element eaTmp = null;
+            Element eaEvent = null;
 
             // check if exists already
-            var linkedEventIfo = Alea.Common.EaTools.EaElementLink.GetLinkedEaElementInfo(eaRunnable, eaRepository, eventType);
+            var linkedEventInfo = Alea.Common.EaTools.EaElementLink.GetLinkedEaElementInfo(eaRunnable, eaRepository, eventType);
             var expectedName = "Ev" + eaRunnable.Name;
-            if (linkedEventIfo == null)
+            if (linkedEventInfo == null)
             {
                 // add new
-                eaTmp = EaElementTools.CreateNewEaElementAndConnect(expectedName, eventType, eaSoftwareElement.Elements, eaRunnable, "Connector", "Alea::AUTOSAR Connector", report);
-                UpdateEventProperties(xRunnable, eaTmp, false);
+                eaEvent = EaElementTools.CreateNewEaElementAndConnect(expectedName, eventType, eaSoftwareElement.Elements, eaRunnable, "Connector", "Alea::AUTOSAR Connector", report);
+                UpdateEventProperties(xRunnable, eaEvent, false);
             }
             else
             {
                 //rename and update and return
-                eaTmp = linkedEventIfo.EaElement;
-                UpdateEventProperties(xRunnable, eaTmp, true);
+                eaEvent = linkedEventInfo.EaElement;
+                UpdateEventProperties(xRunnable, eaEvent, true);
             }
 
-            eaTmp.Name = expectedName;
-            eaTmp.Update();
+            eaEvent.Name = expectedName;
+            eaEvent.Update();
 
-            return eaTmp;
+            return eaEvent;
         }
 
         private static void LinkReceivedEventToReceiverPort(XElement xRunnable, Dictionary<string, Element> ports, Element eaDataReceivedEvent)

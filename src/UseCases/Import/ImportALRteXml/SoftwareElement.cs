@@ -14,9 +14,9 @@ namespace Alea.UseCases.Import.ImportALRteXml
         {
             var xElementsByGuid = XmlHelpers.GetXElementsByUuid(xSoftwareComponents, new List<string> { "SoftwareComponent" });
             EaHelpers.RemoveOldEaElements(eaPackage, "Alea::Software Element", xElementsByGuid);
-            var allExistingSwElementsByName = EaHelpers.GetEaElementsByUuid(eaPackage, "Alea::Software Element");
+            var allExistingSwElementsByUuid = EaHelpers.GetEaElementsByUuid(eaPackage, "Alea::Software Element");
 
-            AddAndUpdateSwElements(xSoftwareComponents, allExistingSwElementsByName, eaPackage, backgroundWorker, eaRepository, ref xmlHasChanged);
+            AddAndUpdateSwElements(xSoftwareComponents, allExistingSwElementsByUuid, eaPackage, backgroundWorker, eaRepository, ref xmlHasChanged);
 
             if (backgroundWorker.CancellationPending)
             {
@@ -32,7 +32,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
             Dictionary<string, Element> allSenderPorts = new Dictionary<string, Element>();
             OsTasks osTasks = new OsTasks(eaPackage, eaRepository);
             Datatypes dataTypes = new Datatypes();
-            List<Element> allReceiverPort = new List<Element>();
+            List<Element> allReceiverPorts = new List<Element>();
 
             foreach (var element in xSoftwareComponents.Elements())
             {
@@ -81,12 +81,12 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
                 var ports = Ports.Update(eaSwElement, element, eaPackage, dataTypes, eaRepository);
                 AddSenderPorts(ports, allSenderPorts);
-                AddReceiverPorts(ports, allReceiverPort);
+                AddReceiverPorts(ports, allReceiverPorts);
 
                 Runnables.Update(eaSwElement, element, ports, osTasks, eaRepository, ref xmlHasChanged, xmlReport);
             }
 
-            ConnectReceiverPortsToSenderPorts(allReceiverPort, allSenderPorts, eaRepository, backgroundWorker);
+            ConnectReceiverPortsToSenderPorts(allReceiverPorts, allSenderPorts, eaRepository, backgroundWorker);
         }
 
         static void UpdateSoftwareElementProperties(XElement xSoftwareComponent, Element eaSoftwareElement, ReportMode report)
@@ -125,21 +125,21 @@ namespace Alea.UseCases.Import.ImportALRteXml
             }
         }
 
-        static void AddReceiverPorts(Dictionary<string, Element> ports, List<Element> allReceiverPort)
+        static void AddReceiverPorts(Dictionary<string, Element> ports, List<Element> allReceiverPorts)
         {
             foreach (var kvp in ports)
             {
                 if (kvp.Key.StartsWith("ppare"))
                 {
-                    allReceiverPort.Add(kvp.Value);
+                    allReceiverPorts.Add(kvp.Value);
                 }
             }
         }
 
-        static void ConnectReceiverPortsToSenderPorts(List<Element> allReceiverPort, Dictionary<string, Element> allSenderPorts, Repository eaRepository, BackgroundWorker backgroundWorker)
+        static void ConnectReceiverPortsToSenderPorts(List<Element> allReceiverPorts, Dictionary<string, Element> allSenderPorts, Repository eaRepository, BackgroundWorker backgroundWorker)
         {
             backgroundWorker.ReportProgress(0, "Connect Receiver to Sender Ports");
-            foreach (var eaReceiverPort in allReceiverPort)
+            foreach (var eaReceiverPort in allReceiverPorts)
             {
                 string name = eaReceiverPort.Name;
                 string portName = "ppase" + name;

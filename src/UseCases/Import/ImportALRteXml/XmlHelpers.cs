@@ -8,7 +8,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
     {
         internal static Dictionary<string, XElement> GetXElementsByUuid(XElement xParent, List<string> elementNames)
         {
-            var uuidsToXElemts = new Dictionary<string, XElement>();
+            var xElementsByUuid = new Dictionary<string, XElement>();
             foreach (var element in xParent.Elements())
             {
                 if (elementNames.Contains(element.Name.ToString()))
@@ -16,12 +16,12 @@ namespace Alea.UseCases.Import.ImportALRteXml
                     var elementGuid = Alea.Common.ALRteXmlTools.XElementTools.GetUuid(element);
                     if (elementGuid != null)
                     {
-                        uuidsToXElemts[elementGuid] = element;
+                        xElementsByUuid[elementGuid] = element;
                     }
                 }
             }
 
-            return uuidsToXElemts;
+            return xElementsByUuid;
         }
 
         internal static List<XElement> GetXElements(XElement xParent, List<string> elementNames)
