@@ -84,9 +84,9 @@ namespace Alea.UseCases.Export.ExportToArxml
             EaConsole.Init(eaRepository, "Export EA-Package to Arxml file");
 
             DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedEaPackage, Constants.stereotypesForExport);
-            DialogResult dlgWaitForCollect_result = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
+            DialogResult collectResult = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
 
-            if (dlgWaitForCollect_result != DialogResult.OK) return;
+            if (collectResult != DialogResult.OK) return;
 
             bool checkOk = Checker.InternalCheckEaElements(dlgWaitForCollect.FoundEaElements, eaRepository, AbortMode.Skip);
             if (!checkOk)
@@ -119,12 +119,10 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             EaConsole.Init(eaRepository, "Export project to Arxml file");
 
-            Package eaAutosarRootPackage = FindPackage.FindByStereotype("Root Package", selectedProject);
-
             DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedProject, Constants.stereotypesForExport);
-            DialogResult dlgWaitForCollect_result = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
+            DialogResult collectResult = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
 
-            if (dlgWaitForCollect_result != DialogResult.OK) return;
+            if (collectResult != DialogResult.OK) return;
 
             bool checkOk = Checker.InternalCheckEaElements(dlgWaitForCollect.FoundEaElements, eaRepository, AbortMode.Skip);
             if (!checkOk)
@@ -144,15 +142,14 @@ namespace Alea.UseCases.Export.ExportToArxml
         }
 
 
-        internal static void CreateAsrElements(Repository eaRepository, List<Element> eaElements, Dictionary<string, ArXml.Autosar> autosarFiles, BackgroundWorker backgroundWorker1)
+        internal static void CreateAsrElements(Repository eaRepository, List<Element> eaElements, Dictionary<string, ArXml.Autosar> autosarFiles, BackgroundWorker backgroundWorker)
         {
             List<Element> eaSoftwareElements = EaElementTools.GetAllEaSoftwareElements(eaElements);
 
             foreach (Element eaElement in eaElements)
             {
-                if (backgroundWorker1.CancellationPending) return;
-                string progressMessage = eaElement.Name;
-                backgroundWorker1.ReportProgress(0, progressMessage);
+                if (backgroundWorker.CancellationPending) return;
+                backgroundWorker.ReportProgress(0, eaElement.Name);
 
                 ArXml.Element arElement = null;
                 ArXml.Element arElementIfSwc = null;
@@ -253,9 +250,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 if (!autosarFiles.ContainsKey(fileName)) autosarFiles[fileName] = new ArXml.Autosar();
                 ArXml.Autosar autosar = autosarFiles[fileName];
 
-                int parentPackageId = eaElement.PackageID;
-                Package eaPackage = eaRepository.GetPackageByID(parentPackageId);
-                string arPackageName = eaElement.Name;
+                Package eaPackage = eaRepository.GetPackageByID(eaElement.PackageID);
                 ArXml.ArPackage arPackage = GetArPackage(autosar, eaPackage, eaRepository);
 
                 if (arPackage.Elements == null) arPackage.Elements = new List<ArXml.Element>();
@@ -334,25 +329,25 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             if (parent.ArPackages == null) parent.ArPackages = new List<ArXml.ArPackage>();
 
-            ArXml.ArPackage arElement = null;
+            ArXml.ArPackage arChildPackage = null;
             foreach (ArXml.ArPackage child in parent.ArPackages)
             {
                 if (child.ShortName == eaPackage.Name)
                 {
-                    arElement = child;
+                    arChildPackage = child;
                     break;
                 }
             }
 
-            if (arElement == null)
+            if (arChildPackage == null)
             {
-                arElement = new ArXml.ArPackage() { ShortName = eaPackage.Name };
-                AddUuid(arElement, eaPackage);
-                AddDateTime(arElement, eaPackage);
-                parent.ArPackages.Add(arElement);
+                arChildPackage = new ArXml.ArPackage() { ShortName = eaPackage.Name };
+                AddUuid(arChildPackage, eaPackage);
+                AddDateTime(arChildPackage, eaPackage);
+                parent.ArPackages.Add(arChildPackage);
             }
 
-            return arElement;
+            return arChildPackage;
         }
 
 
@@ -378,9 +373,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 DcfXml.Fileref fileref = new DcfXml.Fileref();
                 dcf.Filerefs.Add(fileref);
 
-                string s01 = kv.Key;
-                s01 = s01.Replace('\\', '/');
-                fileref.Arxml = s01;
+                fileref.Arxml = kv.Key.Replace('\\', '/');
             }
 
             string filename = System.IO.Path.Combine(targetFolder, name + ".dcf");

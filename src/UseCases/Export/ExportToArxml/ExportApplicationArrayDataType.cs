@@ -41,12 +41,11 @@ namespace Alea.UseCases.Export.ExportToArxml
                     {
                         element.Element.TypeTref.Text = infos[0].FullPath;
 
-                        string info01 = infos[0].FQStereotype;
-                        switch (info01)
+                        switch (infos[0].FQStereotype)
                         {
                             case "Alea::Application Primitive Data Type":
-                                string goal = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
-                                switch (goal)
+                                string category = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
+                                switch (category)
                                 {
                                     case "Value":
                                         element.Element.Category = "VALUE";

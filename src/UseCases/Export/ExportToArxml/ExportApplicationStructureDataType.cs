@@ -41,8 +41,8 @@ namespace Alea.UseCases.Export.ExportToArxml
                                 arChild.TypeTref.Dest = "APPLICATION-ARRAY-DATA-TYPE";
                                 break;
                             case "Alea::Application Primitive Data Type":
-                                string goal = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
-                                switch (goal)
+                                string category = EaElementTools.GetTaggedValueValue(infos[0].EaElement, "Category");
+                                switch (category)
                                 {
                                     case "Boolean":
                                         arChild.Category = "BOOLEAN";

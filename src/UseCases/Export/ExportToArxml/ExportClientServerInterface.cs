@@ -98,13 +98,12 @@ namespace Alea.UseCases.Export.ExportToArxml
       if (!string.IsNullOrEmpty(possibleErrors))
       {
         clientServerOperation.PossibleErrorRefs = new List<ArXml.Reference>();
-        foreach (string ea in possibleErrors.Split(','))
+        foreach (string possibleError in possibleErrors.Split(','))
         {
           ArXml.Reference possibleErrorRef = new ArXml.Reference();
           clientServerOperation.PossibleErrorRefs.Add(possibleErrorRef);
           possibleErrorRef.Dest = "APPLICATION-ERROR";
-          string s = eaElementPath + "/" + ea.Trim();
-          possibleErrorRef.Text = s;
+          possibleErrorRef.Text = eaElementPath + "/" + possibleError.Trim();
         }
       }
     }

@@ -8,7 +8,6 @@ namespace Alea.UseCases.Export.ExportToArxml
   {
     public static ArXml.CompuMethod CreateSwCompuMethodType(EA.Element eaElement, EA.Repository eaRepository)
     {
-      string name = eaElement.Name;
       ArXml.CompuMethod compuMethod = new ArXml.CompuMethod();
 
       AddCompuDefaultValue(eaElement, compuMethod);
@@ -104,15 +103,12 @@ namespace Alea.UseCases.Export.ExportToArxml
           compuScale.LowerLimit = new Limit();
           compuScale.UpperLimit = new Limit();
 
-          if (eaDefault.Contains("to".ToString()))
+          if (eaDefault.Contains("to"))
           {
             // range
             string[] range = eaDefault.Split(new string[] { "to" }, global::System.StringSplitOptions.None);
-            string l = range[0].Trim();
-            string r = range[1].Trim();
-
-            compuScale.LowerLimit.Text = l;
-            compuScale.UpperLimit.Text = r;
+            compuScale.LowerLimit.Text = range[0].Trim();
+            compuScale.UpperLimit.Text = range[1].Trim();
           }
           else
           {

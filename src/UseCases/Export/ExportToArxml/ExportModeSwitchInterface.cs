@@ -31,9 +31,9 @@ namespace Alea.UseCases.Export.ExportToArxml
                 if (eaAttribute.ClassifierID > 0)
                 {
                     modeSwitchInterface.ModeGroup.TypeTref.Dest = "MODE-DECLARATION-GROUP";
-                    Element mdgTypeEA = eaRepository.GetElementByID(eaAttribute.ClassifierID);
-                    string mdgTypePath = mdgTypeEA.GetElementPath(eaRepository);
-                    modeSwitchInterface.ModeGroup.TypeTref.Text = mdgTypePath + "/" + mdgTypeEA.Name;
+                    Element eaModeDeclarationGroup = eaRepository.GetElementByID(eaAttribute.ClassifierID);
+                    string modeDeclarationGroupPath = eaModeDeclarationGroup.GetElementPath(eaRepository);
+                    modeSwitchInterface.ModeGroup.TypeTref.Text = modeDeclarationGroupPath + "/" + eaModeDeclarationGroup.Name;
                 }
             }
             return modeSwitchInterface;

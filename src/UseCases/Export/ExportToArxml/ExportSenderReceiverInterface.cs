@@ -4,7 +4,6 @@ using Alea.Common;
 using Alea.Common.EaTools;
 using Alea.Common.Other;
 using EA;
-using Attribute = System.Attribute;
 
 namespace Alea.UseCases.Export.ExportToArxml
 {

@@ -2,8 +2,6 @@ using Alea.Common.EaTools;
 using ArXml;
 using System;
 using System.Collections.Generic;
-using System.Security.Principal;
-using System.Xml.Schema;
 using EaTools = Alea.Common.EaTools;
 
 namespace Alea.UseCases.Export.ExportToArxml
@@ -12,8 +10,8 @@ namespace Alea.UseCases.Export.ExportToArxml
     {
         internal static SwcImplementation CreateSwcImplementation(EA.Element eaElement, EA.Repository eaRepository)
         {
-            var typ = EaTools.EaElementTools.GetTaggedValueValue(eaElement, "Component Type");
-            if (typ == "N/A" || typ == "Calibration")
+            var componentType = EaTools.EaElementTools.GetTaggedValueValue(eaElement, "Component Type");
+            if (componentType == "N/A" || componentType == "Calibration")
             {
                 return null;
             }
@@ -25,62 +23,62 @@ namespace Alea.UseCases.Export.ExportToArxml
                 EaTools.EaElementTools.SetTaggedValue(eaElement, "Sw. Impl. Uuid", uuid, EaTools.ReportMode.DontReport);
             }
 
-            SwcImplementation sw = new SwcImplementation();
-            sw.UUID = uuid;
-            sw.ShortName = string.Format("{0}_Implementation", eaElement.Name);
-            sw.BehaviorRef.Text = string.Format("{0}/{1}/{1}_InternalBehavior", eaElement.GetElementPath(eaRepository), eaElement.Name);
+            SwcImplementation swcImplementation = new SwcImplementation();
+            swcImplementation.UUID = uuid;
+            swcImplementation.ShortName = string.Format("{0}_Implementation", eaElement.Name);
+            swcImplementation.BehaviorRef.Text = string.Format("{0}/{1}/{1}_InternalBehavior", eaElement.GetElementPath(eaRepository), eaElement.Name);
 
-            return sw;
+            return swcImplementation;
         }
 
         internal static SwComponentType CreateApplicationSwComponentType(EA.Element eaElement, EA.Repository eaRepository)
         {
-            var typ = eaElement.GetTaggedValueValue("Component Type");
+            var componentType = eaElement.GetTaggedValueValue("Component Type");
 
-            SwComponentType type;
-            switch (typ)
+            SwComponentType swComponentType;
+            switch (componentType)
             {
                 case "Application":
-                    type = new ApplicationSwComponentType();
+                    swComponentType = new ApplicationSwComponentType();
                     break;
                 case "Calibration":
-                    type = new ParameterSwComponentType();
+                    swComponentType = new ParameterSwComponentType();
                     break;
                 case "Complex Driver":
-                    type = new ComplexDeviceDriverSwComponentType();
+                    swComponentType = new ComplexDeviceDriverSwComponentType();
                     break;
                 case "I/O - Hardware Abstraction":
-                    type = new EcuAbstractionSwComponentType();
+                    swComponentType = new EcuAbstractionSwComponentType();
                     break;
                 case "None-Volatile Memory-Block":
-                    type = new NvBlockSwComponentType();
+                    swComponentType = new NvBlockSwComponentType();
                     break;
                 case "Sensor Actuator":
-                    type = new SensorActuatorSwComponentType();
+                    swComponentType = new SensorActuatorSwComponentType();
                     break;
                 case "Service Proxy":
-                    type = new ServiceProxySwComponentType();
+                    swComponentType = new ServiceProxySwComponentType();
                     break;
                 case "Service":
-                    type = new ServiceSwComponentType();
+                    swComponentType = new ServiceSwComponentType();
                     break;
                 case "N/A":
                     return null;
                 default:
-                    type = new ApplicationSwComponentType();
+                    swComponentType = new ApplicationSwComponentType();
                     break;
             }
 
-            ExportCommon.AddBaseProperties(type, eaElement);
+            ExportCommon.AddBaseProperties(swComponentType, eaElement);
 
-            AddPorts(type, eaElement, eaRepository);
+            AddPorts(swComponentType, eaElement, eaRepository);
 
-            if (typ != "Calibration")
+            if (componentType != "Calibration")
             {
-                AddInternalBehavior(eaElement, type, eaRepository);
+                AddInternalBehavior(eaElement, swComponentType, eaRepository);
             }
 
-            return type;
+            return swComponentType;
         }
 
         static void AddPorts(SwComponentType swComponentType, EA.Element eaElement, EA.Repository eaRepository)
@@ -130,27 +128,27 @@ namespace Alea.UseCases.Export.ExportToArxml
             {
                 swcInternalBehavior.SupportsMultipleInstantiation = supportsMultipleInstantiation;
             }
-            foreach (EA.Element eaElementRunnbale in eaElement.Elements)
+            foreach (EA.Element eaChildElement in eaElement.Elements)
             {
-                if (eaElementRunnbale.FQStereotype == "Alea::Runnable")
+                if (eaChildElement.FQStereotype == "Alea::Runnable")
                 {
-                    AddRunnable(eaElementRunnbale, swcInternalBehavior, eaRepository);
+                    AddRunnable(eaChildElement, swcInternalBehavior, eaRepository);
                 }
-                else if (eaElementRunnbale.FQStereotype == "Alea::Init Event")
+                else if (eaChildElement.FQStereotype == "Alea::Init Event")
                 {
-                    AddInitEvent(eaElementRunnbale, swcInternalBehavior, eaRepository);
+                    AddInitEvent(eaChildElement, swcInternalBehavior, eaRepository);
                 }
-                else if (eaElementRunnbale.FQStereotype == "Alea::Timing Event")
+                else if (eaChildElement.FQStereotype == "Alea::Timing Event")
                 {
-                    AddTimingEvent(eaElementRunnbale, swcInternalBehavior, eaRepository);
+                    AddTimingEvent(eaChildElement, swcInternalBehavior, eaRepository);
                 }
-                else if (eaElementRunnbale.FQStereotype == "Alea::Operation Invoked Event")
+                else if (eaChildElement.FQStereotype == "Alea::Operation Invoked Event")
                 {
-                    AddOperationInvokedEvent(eaElementRunnbale, swcInternalBehavior, eaRepository);
+                    AddOperationInvokedEvent(eaChildElement, swcInternalBehavior, eaRepository);
                 }
-                else if (eaElementRunnbale.FQStereotype == "Alea::External Trigger Event")
+                else if (eaChildElement.FQStereotype == "Alea::External Trigger Event")
                 {
-                    AddExternalTriggerOccuredEvent(eaElementRunnbale, swcInternalBehavior, eaRepository);
+                    AddExternalTriggerOccuredEvent(eaChildElement, swcInternalBehavior, eaRepository);
                 }
             }
         }
@@ -233,18 +231,19 @@ namespace Alea.UseCases.Export.ExportToArxml
                     }
 
                     {
-                        var usedEAElement = linkedEaElementInfo.EaElement.GetUsedEaElementInfo(eaRepository);
+                        var usedEaElementInfo = linkedEaElementInfo.EaElement.GetUsedEaElementInfo(eaRepository);
                         Reference reference = new Reference();
                         externalTriggerOccuredEvent.TriggerIRef.TargetTriggerRef = reference;
                         reference.Dest = "TRIGGER";
-                        if (usedEAElement != null) { 
-                            reference.Text = usedEAElement.FullPath + "/" + linkedEaElementInfo.ConnectorName;
+                        if (usedEaElementInfo != null) { 
+                            reference.Text = usedEaElementInfo.FullPath + "/" + linkedEaElementInfo.ConnectorName;
                         }
                     }
                 }
             }
         }
-            static void AddTimingEvent(EA.Element eaElement, SwcInternalBehavior swcInternalBehavior, EA.Repository eaRepository)
+
+        static void AddTimingEvent(EA.Element eaElement, SwcInternalBehavior swcInternalBehavior, EA.Repository eaRepository)
         {
             TimingEvent timingEvent = new TimingEvent();
             if (swcInternalBehavior.Events == null)
@@ -259,9 +258,7 @@ namespace Alea.UseCases.Export.ExportToArxml
             var linkedElement = eaElement.GetLinkedEaElementInfo(eaRepository, "Alea::Runnable");
             timingEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
 
-            var period = EaElementTools.GetTaggedValueValue(eaElement, "Period [s]");
-
-            timingEvent.Period = period;
+            timingEvent.Period = EaElementTools.GetTaggedValueValue(eaElement, "Period [s]");
         }
 
         static void AddInitEvent(EA.Element eaElement, SwcInternalBehavior swcInternalBehavior, EA.Repository eaRepository)
@@ -326,50 +323,50 @@ namespace Alea.UseCases.Export.ExportToArxml
         {
             var linkedElement = eaPort.GetRequiredEaElementInfo(eaRepository);
 
-            RPortPrototype rPortPrototypeBase = new RPortPrototype();
+            RPortPrototype rPortPrototype = new RPortPrototype();
 
             if (linkedElement != null && linkedElement.EaElement != null)
             {
-                rPortPrototypeBase.RequiredInterfaceTref.Text = linkedElement.FullPath;
+                rPortPrototype.RequiredInterfaceTref.Text = linkedElement.FullPath;
                 if (linkedElement.EaElement.FQStereotype == "Alea::Mode Sw. Itf.")
                 {
-                    rPortPrototypeBase.RequiredComSpecs = new List<ComSpecBase>();
+                    rPortPrototype.RequiredComSpecs = new List<ComSpecBase>();
                     ModeSwitchReceiverComSpec modeSwitchReceiverComSpec = new ModeSwitchReceiverComSpec();
-                    rPortPrototypeBase.RequiredComSpecs.Add(modeSwitchReceiverComSpec);
+                    rPortPrototype.RequiredComSpecs.Add(modeSwitchReceiverComSpec);
                     modeSwitchReceiverComSpec.EnhancedModeApi = "true";
 
-                    EA.Attribute connectedDeclaration = (dynamic)linkedElement.EaElement.Attributes.GetAt(0);
+                    EA.Attribute connectedDeclaration = linkedElement.EaElement.Attributes.GetAt(0);
                     modeSwitchReceiverComSpec.ModeGroupRef.Text = linkedElement.FullPath + "/" + connectedDeclaration.Name;
-                    rPortPrototypeBase.RequiredInterfaceTref.Dest = "MODE-SWITCH-INTERFACE";
+                    rPortPrototype.RequiredInterfaceTref.Dest = "MODE-SWITCH-INTERFACE";
                 }
                 else if (eaPort.FQStereotype == "Alea::Receiver Port")
                 {
-                    rPortPrototypeBase.RequiredComSpecs = new List<ComSpecBase>();
+                    rPortPrototype.RequiredComSpecs = new List<ComSpecBase>();
                     NonqueuedReceiverComSpec nonqueuedReceiverComSpec = new NonqueuedReceiverComSpec();
-                    rPortPrototypeBase.RequiredComSpecs.Add(nonqueuedReceiverComSpec);
+                    rPortPrototype.RequiredComSpecs.Add(nonqueuedReceiverComSpec);
                     {
                         if (linkedElement.EaElement.Attributes.Count > 0)
                         {
-                            EA.Attribute connectedDeclaration = (dynamic)linkedElement.EaElement.Attributes.GetAt(0);
+                            EA.Attribute connectedDeclaration = linkedElement.EaElement.Attributes.GetAt(0);
                             nonqueuedReceiverComSpec.DataElementRef.Text = linkedElement.FullPath + "/" + connectedDeclaration.Name;
                             nonqueuedReceiverComSpec.InitValue = CreateInitValue(connectedDeclaration, eaRepository);
                         }
                     }
 
-                    rPortPrototypeBase.RequiredInterfaceTref.Dest = "SENDER-RECEIVER-INTERFACE";
+                    rPortPrototype.RequiredInterfaceTref.Dest = "SENDER-RECEIVER-INTERFACE";
                 }
                 else if (eaPort.FQStereotype == "Alea::Client Port")
                 {
-                    rPortPrototypeBase.RequiredInterfaceTref.Dest = "CLIENT-SERVER-INTERFACE";
+                    rPortPrototype.RequiredInterfaceTref.Dest = "CLIENT-SERVER-INTERFACE";
                     
                 }
                 else if (eaPort.FQStereotype == "Alea::Trigger Receiver Port")
                 {
-                    rPortPrototypeBase.RequiredInterfaceTref.Dest = "TRIGGER-INTERFACE";
+                    rPortPrototype.RequiredInterfaceTref.Dest = "TRIGGER-INTERFACE";
                 }
             }
 
-            return rPortPrototypeBase;
+            return rPortPrototype;
         }
 
         static InitValue CreateInitValue(EA.Attribute eaAttribute, EA.Repository eaRepository)
@@ -389,8 +386,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 {
                     case "Array":
                         {
-                            dynamic implementationDataTypeElementDynamic = implementationDataType.Elements.GetAt(0);
-                            EA.Element implementationDataTypeElement = implementationDataTypeElementDynamic;
+                            EA.Element implementationDataTypeElement = implementationDataType.Elements.GetAt(0);
 
                             ArrayValueSpecification arrayValueSpecification = new ArrayValueSpecification();
                             initValue.ArrayValueSpecification = arrayValueSpecification;
@@ -401,12 +397,12 @@ namespace Alea.UseCases.Export.ExportToArxml
                                 return initValue;
                             }
 
-                            var catergory2 = linkedImplementationDataTypeElement.EaElement.GetTaggedValueValue("Category");
+                            var elementTypeCategory = linkedImplementationDataTypeElement.EaElement.GetTaggedValueValue("Category");
                             int size = int.Parse(implementationDataTypeElement.GetTaggedValueValue("Size"));
 
                             for(int i = 0; i < size; i++) 
                             {
-                                if (catergory2 == "Structure")
+                                if (elementTypeCategory == "Structure")
                                 {
                                     RecordValueSpecification recordValueSpecificationField = new RecordValueSpecification();
                                     arrayValueSpecification.Elements.Add(recordValueSpecificationField);
@@ -423,9 +419,9 @@ namespace Alea.UseCases.Export.ExportToArxml
                         break;
                     case "Structure":
                         {
-                            RecordValueSpecification recordValueSpecification9 = new RecordValueSpecification();
-                            initValue.RecordValueSpecification = recordValueSpecification9;
-                            AddRecordElements(implementationDataType, recordValueSpecification9, eaRepository);
+                            RecordValueSpecification recordValueSpecification = new RecordValueSpecification();
+                            initValue.RecordValueSpecification = recordValueSpecification;
+                            AddRecordElements(implementationDataType, recordValueSpecification, eaRepository);
                         }
                         break;
                     default:
@@ -445,7 +441,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
         static void AddRecordElements(EA.Element eaImplementationDataType, RecordValueSpecification recordValueSpecification, EA.Repository eaRepository)
         {
-            foreach (EA.Element eaAttributeDynamic in eaImplementationDataType.Elements)
+            foreach (EA.Element eaImplementationDataTypeElement in eaImplementationDataType.Elements)
             {
                 recordValueSpecification.Fields.Add(new NumericalValueSpecification { Value = "0" });
             }

@@ -13,7 +13,7 @@ namespace Alea.UseCases.Export.ExportToArxml
             var swBaseType = new SwBaseType();
             AddBaseTypeSize(swBaseType, eaElement);
             AddBaseTypeEncoding(swBaseType, eaElement);
-            AddMemoryAllignment(swBaseType, eaElement);
+            AddMemoryAlignment(swBaseType, eaElement);
             AddByteOrder(swBaseType, eaElement);
             AddNativeDeclaration(swBaseType, eaElement);
             return swBaseType;
@@ -33,7 +33,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 swBaseType.BaseTypeEncoding = encodingEaValue;
         }
 
-        private static void AddMemoryAllignment(SwBaseType swBaseType, Element eaElement)
+        private static void AddMemoryAlignment(SwBaseType swBaseType, Element eaElement)
         {
             string memoryAlignmentEaValue = eaElement.GetTaggedValueValue("Memory Alignment");
             if (!string.IsNullOrEmpty(memoryAlignmentEaValue))

@@ -28,9 +28,9 @@ namespace Alea.UseCases.Export.ExportToArxml
                     targetProps.TargetCategory = "VALUE";
                     SwDataDefProps defProps = new SwDataDefProps();
                     targetProps.SwDataDefProps = defProps;
-                    SwDataDefPropsConditional spdc = CreateSwDefPropsConditional(eaElement, linkedEaElementsInfo, calibrationAccess);
-                    defProps.SwDataDefPropsVariants.Add(spdc);
-                    if (spdc.ImplementationDataTypeRef != null)
+                    SwDataDefPropsConditional targetSwDataDefPropsConditional = CreateSwDefPropsConditional(eaElement, linkedEaElementsInfo, calibrationAccess);
+                    defProps.SwDataDefPropsVariants.Add(targetSwDataDefPropsConditional);
+                    if (targetSwDataDefPropsConditional.ImplementationDataTypeRef != null)
                         targetProps.TargetCategory = "TYPE_REFERENCE";
                 }
                 else

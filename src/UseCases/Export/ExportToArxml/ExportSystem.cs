@@ -9,13 +9,13 @@ namespace Alea.UseCases.Export.ExportToArxml
     {
         internal static ArXml.Element Create(Element eaElement, Repository eaRepository)
         {
-            var arrSystem = new ArXml.System();
+            var arSystem = new ArXml.System();
             
-            if (arrSystem.AdminData == null)
-                arrSystem.AdminData = new AdminData();
+            if (arSystem.AdminData == null)
+                arSystem.AdminData = new AdminData();
 
             var sdg = new Sdg();
-            arrSystem.AdminData.Sdgs.Add(sdg);
+            arSystem.AdminData.Sdgs.Add(sdg);
             sdg.Gid = "DV_SDG:ECUProject";
             var sd = new Sd();
             sdg.Sds.Add(sd);
@@ -25,11 +25,11 @@ namespace Alea.UseCases.Export.ExportToArxml
             if (rootSwCompositionsInfo != null)
             {
                 var rootSwCompositionPrototype = new RootSwCompositionPrototype();
-                arrSystem.RootSoftwareCompositions.Add(rootSwCompositionPrototype);
+                arSystem.RootSoftwareCompositions.Add(rootSwCompositionPrototype);
                 rootSwCompositionPrototype.ShortName = "RootSwComposition";
                 rootSwCompositionPrototype.SoftwareCompositionTref.Text = rootSwCompositionsInfo.FullPath;
             }
-            return arrSystem;
+            return arSystem;
         }
     }
 }

@@ -16,9 +16,9 @@ namespace Alea.UseCases.Export.ExportToArxml
             string factorSiToUnit = eaElement.GetTaggedValueValue("Factor");
             if (!string.IsNullOrEmpty(factorSiToUnit))
                 unit.FactorSiToUnit = factorSiToUnit;
-            string offSiToUnit = eaElement.GetTaggedValueValue("Offset");
-            if (!string.IsNullOrEmpty(offSiToUnit))
-                unit.OffsetSiToUnit = offSiToUnit;
+            string offsetSiToUnit = eaElement.GetTaggedValueValue("Offset");
+            if (!string.IsNullOrEmpty(offsetSiToUnit))
+                unit.OffsetSiToUnit = offsetSiToUnit;
             
             return unit;
         }
