@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alea.Common.EaTools;
 using Alea.Common.EaTools.Finders;
+using Alea.Common.Other;
 using Alea.Common.SystemTools;
 using EA;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -95,7 +96,7 @@ namespace Alea.UseCases.Export.ExportToSystemResources
                                                    Type.Missing, Type.Missing, Type.Missing, true,
                                                    Type.Missing, Type.Missing, Type.Missing,
                                                    Type.Missing, Type.Missing);
-            Excel.Worksheet worksheet = workbook.Sheets["Memory Component Design"];
+            Excel.Worksheet worksheet = workbook.Sheets[Constants.ExcelSheetOfMemoryComponentDesign];
             worksheet.Activate();
 
             var applicationPackage = FindPackage.FindByStereotype("Application", eaProject);
@@ -106,7 +107,7 @@ namespace Alea.UseCases.Export.ExportToSystemResources
 
             if (applicationPackage == null)
             {
-                EaConsole.Output($@"Warning: The {"Application"} package was not found inside project ""{eaProject.Name}"". ", eaProject);
+                EaConsole.Output($@"Warning: The Application package was not found inside project ""{eaProject.Name}"". ", eaProject);
             }
             else
             {
@@ -115,7 +116,7 @@ namespace Alea.UseCases.Export.ExportToSystemResources
 
             if (bootloaderPackage == null)
             {
-                EaConsole.Output($@"Warning: The {"Bootloader"} package was not found inside project ""{eaProject.Name}"". ", eaProject);
+                EaConsole.Output($@"Warning: The Bootloader package was not found inside project ""{eaProject.Name}"". ", eaProject);
             }
             else
             {
@@ -133,7 +134,6 @@ namespace Alea.UseCases.Export.ExportToSystemResources
             if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
             excelApp.Quit();
             if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
-            excelApp = null;
 
             Process.Start("Excel", $"\"{filePath}\"");
         }
@@ -171,10 +171,10 @@ namespace Alea.UseCases.Export.ExportToSystemResources
                         eaBootloaderSoftwareElement.GetTaggedValueValue("Untrusted ROM Consumption");
                     worksheet.Cells[startRow, (Int32) Columns.TrustedRAM] =
                         eaBootloaderSoftwareElement.GetTaggedValueValue("Trusted RAM Consumption");
-                    worksheet.Cells[startRow, (Int32) Columns.UnrustedRAM] =
+                    worksheet.Cells[startRow, (Int32) Columns.UntrustedRAM] =
                         eaBootloaderSoftwareElement.GetTaggedValueValue("Untrusted RAM Consumption");
-                    worksheet.Cells[startRow, (Int32) Columns.TotalROM] = String.Format("=SUM(H{0},I{1})", startRow, startRow);
-                    worksheet.Cells[startRow, (Int32) Columns.TotalRAM] = string.Format("=SUM(K{0},L{1})", startRow, startRow);
+                    worksheet.Cells[startRow, (Int32) Columns.TotalROM] = String.Format(Constants.FormulaForTotalRom, startRow, startRow);
+                    worksheet.Cells[startRow, (Int32) Columns.TotalRAM] = string.Format(Constants.FormulaForTotalRam, startRow, startRow);
                     worksheet.Cells[startRow, (Int32) Columns.NVM] =
                         eaBootloaderSoftwareElement.GetTaggedValueValue("NVM Consumption");
                     worksheet.Cells[startRow, (Int32) Columns.Stack] =
@@ -203,10 +203,10 @@ namespace Alea.UseCases.Export.ExportToSystemResources
                         eaApplicationSoftwareElement.GetTaggedValueValue("Untrusted ROM Consumption");
                     worksheet.Cells[startRow, (Int32) Columns.TrustedRAM] =
                         eaApplicationSoftwareElement.GetTaggedValueValue("Trusted RAM Consumption");
-                    worksheet.Cells[startRow, (Int32) Columns.UnrustedRAM] =
+                    worksheet.Cells[startRow, (Int32) Columns.UntrustedRAM] =
                         eaApplicationSoftwareElement.GetTaggedValueValue("Untrusted RAM Consumption");
-                    worksheet.Cells[startRow, (Int32) Columns.TotalROM] = String.Format("=SUM(H{0},I{1})", startRow, startRow);
-                    worksheet.Cells[startRow, (Int32) Columns.TotalRAM] = string.Format("=SUM(K{0},L{1})", startRow, startRow);
+                    worksheet.Cells[startRow, (Int32) Columns.TotalROM] = String.Format(Constants.FormulaForTotalRom, startRow, startRow);
+                    worksheet.Cells[startRow, (Int32) Columns.TotalRAM] = string.Format(Constants.FormulaForTotalRam, startRow, startRow);
                     worksheet.Cells[startRow, (Int32) Columns.NVM] =
                         eaApplicationSoftwareElement.GetTaggedValueValue("NVM Consumption");
                     worksheet.Cells[startRow, (Int32) Columns.Stack] =
@@ -229,7 +229,7 @@ namespace Alea.UseCases.Export.ExportToSystemResources
             UntrustedROM = 9,
             TotalROM = 10,
             TrustedRAM = 11,
-            UnrustedRAM = 12,
+            UntrustedRAM = 12,
             TotalRAM = 13,
             NVM = 14,
             Stack = 15,

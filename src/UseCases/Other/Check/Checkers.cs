@@ -11,13 +11,13 @@ namespace Alea.UseCases.Other.Check
 {
 	public abstract class Checker
 	{
-		internal static void CheckEaElement(Repository eaRepository, bool UseDiagramSelection)
+		internal static void CheckEaElement(Repository eaRepository, bool useDiagramSelection)
 		{
 			EaConsole.Init(eaRepository, "Check EA-Element");
 			EaElementLink.ClearCache();
 
 			Element eaElement;
-			if(UseDiagramSelection)
+			if(useDiagramSelection)
 			{
 				eaElement = EaElementTools.GetSelectedDiagramElement(eaRepository);
 			}
@@ -26,7 +26,7 @@ namespace Alea.UseCases.Other.Check
 				eaElement = EaElementTools.GetSelectedElement(eaRepository);
 			}
 
-			var checkingResult = InternalCheckEaElements(new List<Element> {eaElement}, eaRepository, AbortMode.Abort);
+			InternalCheckEaElements(new List<Element> {eaElement}, eaRepository, AbortMode.Abort);
 			
 			EaConsole.EndLogFileInfo();
 		}
@@ -42,7 +42,7 @@ namespace Alea.UseCases.Other.Check
 				return;
 			}
 
-			var checkingResult = InternalCheckEaElements(dlg.FoundEaElements, eaRepository, AbortMode.Abort);
+			InternalCheckEaElements(dlg.FoundEaElements, eaRepository, AbortMode.Abort);
 
 			EaConsole.EndLogFileInfo();
 		}
@@ -91,7 +91,7 @@ namespace Alea.UseCases.Other.Check
 		{
 			if(FindingManager.ErrorCount > 0)
 			{
-				EaConsole.Output(string.Format("Error: Checking finished with error(s)."));
+				EaConsole.Output("Error: Checking finished with error(s).");
 			}
 			else if(FindingManager.WarningCount > 0)
 			{
@@ -103,7 +103,7 @@ namespace Alea.UseCases.Other.Check
 			}
 			else
 			{
-				EaConsole.Output(string.Format("Information: Checking successfully finished without findings. "));
+				EaConsole.Output("Information: Checking successfully finished without findings. ");
 			}
 		}
 
@@ -158,8 +158,6 @@ namespace Alea.UseCases.Other.Check
 				case "Alea::Composition":
 					break;
 				default:
-					var name = eaElement.Name;
-					var stereotype = eaElement.FQStereotype;
 					throw new NotImplementedException();
 			}
 		}

@@ -18,11 +18,11 @@ namespace Alea.UseCases.Other.Check
 		private static void CheckNamingConventions(Element eaElement, Repository eaRepository)
 		{
 			var isService = EaElementTools.GetTaggedValueValue(eaElement, "Is Service") == "true";
-			var serverPortPrefix = isService? "ptscs" : "ptacs";
-			if (!eaElement.Name.StartsWith(serverPortPrefix)
+			var portInterfacePrefix = isService? "ptscs" : "ptacs";
+			if (!eaElement.Name.StartsWith(portInterfacePrefix)
 				&& !EaElementTools.IsPlacedInPredefinedPackage(eaElement, eaRepository))
 			{
-				FindingManager.AddFinding(Constants.PrefixMissing, eaElement, new object[] { serverPortPrefix });
+				FindingManager.AddFinding(Constants.PrefixMissing, eaElement, new object[] { portInterfacePrefix });
 			}
 		}
 

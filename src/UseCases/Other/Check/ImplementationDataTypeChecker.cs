@@ -15,15 +15,13 @@ namespace Alea.UseCases.Other.Check
 
             var category = EaElementTools.GetTaggedValueValue(eaElement, "Category");
             CheckForLink(eaElement, category, eaRepository);
-            CheckImplementaDataTypeElements(eaElement, category, eaRepository);
+            CheckImplementationDataTypeElements(eaElement, category, eaRepository);
 
             CheckPrefix(eaElement, eaRepository);
         }
 
         private static void CheckPrefix(EA.Element eaElement, EA.Repository eaRepository)
         {
-            var elementName = eaElement.Name;
-
             var supplier = EaElementTools.GetSupplier(eaElement, eaRepository);
             if (String.IsNullOrEmpty(supplier))
             {
@@ -63,8 +61,6 @@ namespace Alea.UseCases.Other.Check
                 FindingManager.AddFinding(Constants.ImplementationDataTypeBaseTypeMissing, eaElement);
                 return;
             }
-
-            var baseTypeName = baseType.Name;
 
             var encoding = EaElementTools.GetTaggedValueValue(baseType, "Encoding");
             if (encoding == "NONE")
@@ -143,9 +139,9 @@ namespace Alea.UseCases.Other.Check
             {
                 var usageEaElementInfos = EaElementLink.GetLinkedEaElementInfos(eaImplementationDataType, eaRepository, "Usage");
                 var isImplementationDataTypeUsage = false;
-                foreach (var ebc in usageEaElementInfos)
+                foreach (var usageEaElementInfo in usageEaElementInfos)
                 {
-                    if (ebc.FQStereotype == "Alea::Impl. Data Type")
+                    if (usageEaElementInfo.FQStereotype == "Alea::Impl. Data Type")
                         isImplementationDataTypeUsage = true;
                 }
 
@@ -154,7 +150,7 @@ namespace Alea.UseCases.Other.Check
             }
         }
 
-        private static void CheckImplementaDataTypeElements(EA.Element eaImplementationDataType, string category, EA.Repository eaRepository)
+        private static void CheckImplementationDataTypeElements(EA.Element eaImplementationDataType, string category, EA.Repository eaRepository)
         {
             if (category == "Array")
             {
@@ -169,9 +165,9 @@ namespace Alea.UseCases.Other.Check
 
                 if (eaImplementationDataType.Elements.Count == 1)
                 {
-                    EA.Element eaEa = eaImplementationDataType.Elements.GetAt(0);
+                    EA.Element eaImplementationDataTypeElement = eaImplementationDataType.Elements.GetAt(0);
 
-                    var size = EaElementTools.GetTaggedValueValue(eaEa, "Size");
+                    var size = EaElementTools.GetTaggedValueValue(eaImplementationDataTypeElement, "Size");
                     if (!String.IsNullOrEmpty(size))
                     {
                         if (!Int32.TryParse(size, out _))
@@ -180,7 +176,7 @@ namespace Alea.UseCases.Other.Check
                         }
                     }
 
-                    ImplementationDataTypeElementChecker.Check(eaEa, eaRepository);
+                    ImplementationDataTypeElementChecker.Check(eaImplementationDataTypeElement, eaRepository);
                 }
             }
         }

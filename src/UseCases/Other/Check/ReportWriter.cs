@@ -115,7 +115,7 @@ namespace Alea.UseCases.Other.Check
 			range.InsertAfter(insertText);
 		}
 
-		private static void FindAndReplace(Microsoft.Office.Interop.Word.Application doc, object findText, object replaceWithText)
+		private static void FindAndReplace(Microsoft.Office.Interop.Word.Application word, object findText, object replaceWithText)
 		{
 			object matchCase = false;
 			object matchWholeWord = true;
@@ -129,7 +129,7 @@ namespace Alea.UseCases.Other.Check
 			object matchFuzzy = false;
 			object wrap = 2;
 			object forward = 1;
-			doc.Selection.Find.Execute(ref findText, ref matchCase, ref matchWholeWord, ref matchWildCards, ref matchSoundsLike,
+			word.Selection.Find.Execute(ref findText, ref matchCase, ref matchWholeWord, ref matchWildCards, ref matchSoundsLike,
 			ref matchAllWordForms, ref find, ref forward, ref matchKashida, ref replaceWithText, ref wrap,
 			ref replaceAll, ref matchKashida, ref matchAllWordForms, ref matchFuzzy);
 		}

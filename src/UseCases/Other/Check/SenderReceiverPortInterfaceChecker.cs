@@ -40,7 +40,6 @@ namespace Alea.UseCases.Other.Check
             {
                 var attributeName = eaAttribute.Name;
                 var dataTypeId = eaAttribute.ClassifierID;
-                var dataType = eaAttribute.Type;
 
                 if (dataTypeId == 0)
                 {

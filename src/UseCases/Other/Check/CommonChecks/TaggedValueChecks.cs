@@ -10,23 +10,23 @@ internal abstract class TaggedValueChecks
 
     #region Methods: internal
 
-    internal static void CheckIfTaggedValueIsSet(EA.Element eaSoftwareElement, string taggedValueName,
+    internal static void CheckIfTaggedValueIsSet(EA.Element eaElement, string taggedValueName,
         Severity severity = Severity.Information)
     {
-        if (string.IsNullOrEmpty(EaElementTools.GetTaggedValueValue(eaSoftwareElement, taggedValueName)))
+        if (string.IsNullOrEmpty(EaElementTools.GetTaggedValueValue(eaElement, taggedValueName)))
         {
             switch (severity)
             {
                 case Severity.Information:
-                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueInformation, eaSoftwareElement,
+                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueInformation, eaElement,
                         taggedValueName);
                     break;
                 case Severity.Warning:
-                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueWarning, eaSoftwareElement,
+                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueWarning, eaElement,
                         taggedValueName);
                     break;
                 case Severity.Error:
-                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueError, eaSoftwareElement,
+                    FindingManager.AddFinding(Constants.TheIsMissingATaggedValueError, eaElement,
                         taggedValueName);
                     break;
                 default: throw new ArgumentOutOfRangeException(nameof(severity));

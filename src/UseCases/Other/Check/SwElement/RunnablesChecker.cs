@@ -10,7 +10,7 @@ internal abstract class RunnablesChecker
 
     internal static void CheckRunnable(EA.Element eaRunnable, EA.Repository eaRepository, bool doNameCheck)
     {
-        CheckInvokationOfRunnable(eaRunnable, eaRepository);
+        CheckInvocationOfRunnable(eaRunnable, eaRepository);
 
         foreach (EA.Element eaRunnableChild in eaRunnable.Elements)
         {
@@ -34,7 +34,7 @@ internal abstract class RunnablesChecker
 
     #region Methods: private
 
-    private static void CheckInvokationOfRunnable(EA.Element eaRunnable, EA.Repository eaRepository)
+    private static void CheckInvocationOfRunnable(EA.Element eaRunnable, EA.Repository eaRepository)
     {
         List<EA.Element> eaLinkedEvents = Helpers.GetLinkedEvents(eaRunnable, eaRepository);
 

@@ -39,44 +39,44 @@ public abstract class SwElementChecker
             if (eaSoftwareElementChild.FQStereotype == "Alea::External Trigger Event")
             {
                 EventsChecker.CheckExternalTriggerEvent(eaSoftwareElementChild, eaRepository);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Init Event")
             {
                 EventsChecker.CheckInitEvent(eaSoftwareElementChild, eaRepository);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Operation Invoked Event")
             {
                 EventsChecker.CheckOperationInvokedEvent(eaSoftwareElementChild, eaRepository);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Timing Event")
             {
                 EventsChecker.CheckTimingEvent(eaSoftwareElementChild, eaRepository);
-            };
+            }
 
 
             // Ports
             if (eaSoftwareElementChild.FQStereotype == "Alea::Server Port")
             {
                 NamingConventionChecks.CheckServerPort(eaSoftwareElementChild);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Client Port")
             {
                 NamingConventionChecks.CheckClientPort(eaSoftwareElementChild);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Sender Port")
             {
                 NamingConventionChecks.CheckSenderPort(eaSoftwareElementChild);
-            };
+            }
 
             if (eaSoftwareElementChild.FQStereotype == "Alea::Receiver Port")
             {
                 NamingConventionChecks.CheckReceiverPort(eaSoftwareElementChild);
-            };
+            }
 
             // Runnables
             if (eaSoftwareElementChild.FQStereotype == "Alea::Runnable")
