@@ -56,12 +56,10 @@ namespace Alea.UseCases.Other.Layout
 				return;
 			}
 
-			var componentWidth = componentDiagramObject.left; 
 			var componentHeight = (componentDiagramObject.bottom - componentDiagramObject.top) + (2*15);
 			var counter = 0;
 			foreach(var receiverSenderPort in receiverSenderPorts)
 			{
-				var oldTop = receiverSenderPort.top;
 				receiverSenderPort.top = (componentDiagramObject.top-30)  + (counter * componentHeight / receiverSenderPorts.Count);
 				receiverSenderPort.left = componentDiagramObject.left-7;
 				receiverSenderPort.Update();
@@ -70,7 +68,6 @@ namespace Alea.UseCases.Other.Layout
 			counter = 0;
 			foreach(var senderReceiverPort in senderReceiverPorts)
 			{
-				var oldTop = senderReceiverPort.top;
 				senderReceiverPort.top = (componentDiagramObject.top-30) + (counter * componentHeight / senderReceiverPorts.Count);
 				senderReceiverPort.left = componentDiagramObject.right-7;
 				senderReceiverPort.right = componentDiagramObject.right+7;

@@ -7,30 +7,30 @@ namespace Alea.UseCases.Other.Misc
 	{
 		public static void AddEaProject(Repository eaRepository)
 		{
-			var packageSoftwareRequirements = EaPackageTools.GetSelectedPackage(eaRepository);
+			var selectedPackage = EaPackageTools.GetSelectedPackage(eaRepository);
 
-			var newProject = EaPackageTools.GetOrCreateSubPackage(packageSoftwareRequirements, "My new project", "Project");
+			EaPackageTools.GetOrCreateSubPackage(selectedPackage, "My new project", "Project");
 		}
 
 		public static void AddAutosarRoot(Repository eaRepository)
 		{
-			var packageSoftwareRequirements = EaPackageTools.GetSelectedPackage(eaRepository);
+			var selectedPackage = EaPackageTools.GetSelectedPackage(eaRepository);
 
-			var rootPackage = EaPackageTools.GetOrCreateSubPackage(packageSoftwareRequirements, "AUTOSAR", "Root Package");
+			EaPackageTools.GetOrCreateSubPackage(selectedPackage, "AUTOSAR", "Root Package");
 		}
 
 		public static void AddApplication(Repository eaRepository)
 		{
-			var packageSoftwareRequirements = EaPackageTools.GetSelectedPackage(eaRepository);
+			var selectedPackage = EaPackageTools.GetSelectedPackage(eaRepository);
 
-			var newProject = EaPackageTools.GetOrCreateSubPackage(packageSoftwareRequirements, "Application", "Application");
+			EaPackageTools.GetOrCreateSubPackage(selectedPackage, "Application", "Application");
 		}
 
 		public static void AddBootloader(Repository eaRepository)
 		{
-			var packageSoftwareRequirements = EaPackageTools.GetSelectedPackage(eaRepository);
+			var selectedPackage = EaPackageTools.GetSelectedPackage(eaRepository);
 
-			var newProject = EaPackageTools.GetOrCreateSubPackage(packageSoftwareRequirements, "Bootloader", "Bootloader");
+			EaPackageTools.GetOrCreateSubPackage(selectedPackage, "Bootloader", "Bootloader");
 		}
 	}
 }

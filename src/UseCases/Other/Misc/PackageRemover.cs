@@ -23,7 +23,7 @@ namespace Alea.UseCases.Other.Misc
 			var result = 0;
 			for (short index = (short)(eaPackage.Packages.Count -1); index >= 0 ; index--)
 			{
-				var subPackage = (Package)eaPackage.Packages.GetAt(index);
+				Package subPackage = eaPackage.Packages.GetAt(index);
 				result += RemoveEmptyEaPackages(subPackage);
 				if(subPackage.Packages.Count == 0 && subPackage.Elements.Count == 0 && subPackage.Diagrams.Count == 0)
 				{

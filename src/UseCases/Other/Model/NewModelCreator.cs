@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using EA;
 using Alea.Common.EaTools;
 using Alea.Common.SystemTools;
-using Alea.Properties;
-using Alea.Common.SystemTools;
-using Alea.Common.EaTools;
 
 namespace Alea.UseCases.Other.Model
 {
@@ -14,26 +11,25 @@ namespace Alea.UseCases.Other.Model
 		{
 			EaElementLink.ClearCache();
 
-			var sfdlg = new SaveFileDialog();
-			sfdlg.Title = "Specify the directory and file name of the new Alea Model";
-			sfdlg.DefaultExt = ".qea";
-			sfdlg.Filter = "Enterprise Architect Project (*.qea)|*.qea|All files (*.*)|*.*";
+			var saveFileDialog = new SaveFileDialog();
+			saveFileDialog.Title = "Specify the directory and file name of the new Alea Model";
+			saveFileDialog.DefaultExt = ".qea";
+			saveFileDialog.Filter = "Enterprise Architect Project (*.qea)|*.qea|All files (*.*)|*.*";
 
-			var recentPathAndFilename = Alea.Properties.Settings.Default.NewModelRecentFolder;
-			sfdlg.InitialDirectory = recentPathAndFilename;
+			saveFileDialog.InitialDirectory = Alea.Properties.Settings.Default.NewModelRecentFolder;
 
-			if (sfdlg.ShowDialog(ProcessTools.GetMainWindow()) != DialogResult.OK)
+			if (saveFileDialog.ShowDialog(ProcessTools.GetMainWindow()) != DialogResult.OK)
 			{
 				return;
 			}
 
 			EaConsole.Init(eaRepository, "Create new model from template");
 
-			Alea.Properties.Settings.Default.NewModelRecentFolder = sfdlg.FileName;
+			Alea.Properties.Settings.Default.NewModelRecentFolder = saveFileDialog.FileName;
 			Alea.Properties.Settings.Default.Save();
 
 			var source = System.IO.Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "AleaModelTemplate.qea");
-			var targetFilePath = sfdlg.FileName;
+			var targetFilePath = saveFileDialog.FileName;
 			FileSystemTools.DeleteFileIfExists(targetFilePath);
 			System.IO.File.Copy(source, targetFilePath);
 

@@ -43,7 +43,7 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs {
                     }
                     if (text[i + 1] != '"') {
                         var value = text.Substring(csvStart, i - csvStart);
-                        value = value.Replace("\"\"", '"'.ToString());
+                        value = value.Replace("\"\"", "\"");
                         row.Add(value);
                         csvStart = -1;
                         break;

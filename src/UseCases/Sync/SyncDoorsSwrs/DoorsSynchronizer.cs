@@ -54,7 +54,7 @@ internal abstract class DoorsSynchronizer
             return;
         }
 
-        // iti was ok, let's continue
+        // it was ok, let's continue
         DoorsProcessExited(logFilePath, csvFilePath, eaRepository);
 
         EaConsole.EndLogFileInfo();
