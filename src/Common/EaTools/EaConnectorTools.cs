@@ -1,4 +1,3 @@
-using System.Security.Cryptography;
 using EA;
 using Alea.Common.SystemTools;
 

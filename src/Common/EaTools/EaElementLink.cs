@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Security.Cryptography;
 using EA;
 using System;
 using Alea.Common.SystemTools;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq.Expressions;
 using System.Collections.Generic;
 namespace Alea.Common.EaTools {
     public abstract class EaPackageTools {

@@ -1,5 +1,4 @@
 using System;
-using System.Linq.Expressions;
 namespace Alea.Common.EaTools {
     public abstract class EaParameterTools {
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using Alea.Common.SystemTools;
-using System.Windows;
 using Alea.Common.EaTools.Finders;
 namespace Alea.Common.EaTools {
     public abstract class OtherEaTools {
