@@ -154,7 +154,7 @@ namespace ArXml {
         public string MinimumStartInterval { get; set; }
 
         [global::System.Xml.Serialization.XmlElementAttribute("CAN-BE-INVOKED-CONCURRENTLY")]
-        public string CanBeInvokedConcurently { get; set; }
+        public string CanBeInvokedConcurrently { get; set; }
 
         [global::System.Xml.Serialization.XmlArray("DATA-RECEIVE-POINT-BY-ARGUMENTS")]
         [global::System.Xml.Serialization.XmlArrayItem(typeof(VariableAccess), ElementName="VARIABLE-ACCESS")]

@@ -478,7 +478,7 @@ namespace Alea.UseCases.Export.ExportToArxml
             var canBeInvokedConcurrently = eaElement.GetTaggedValueValue("Can be invoked concurrently");
             if (!string.IsNullOrEmpty(canBeInvokedConcurrently))
             {
-                runnableEntity.CanBeInvokedConcurently = canBeInvokedConcurrently;
+                runnableEntity.CanBeInvokedConcurrently = canBeInvokedConcurrently;
             }
 
             var minimumStartInterval = eaElement.GetTaggedValueValue("Minumium start interval");

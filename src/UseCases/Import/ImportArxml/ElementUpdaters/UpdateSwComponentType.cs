@@ -318,9 +318,9 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
         private static void UpdateRunnableProperties(EA.Element eaRunnable, RunnableEntity runnableEntity)
         {
-            if (!string.IsNullOrEmpty(runnableEntity.CanBeInvokedConcurently))
+            if (!string.IsNullOrEmpty(runnableEntity.CanBeInvokedConcurrently))
             {
-                EaElementTools.SetTaggedValue(eaRunnable, "Can be invoked concurrently", runnableEntity.CanBeInvokedConcurently, ReportMode.DontReport);
+                EaElementTools.SetTaggedValue(eaRunnable, "Can be invoked concurrently", runnableEntity.CanBeInvokedConcurrently, ReportMode.DontReport);
             }
 
             if (!string.IsNullOrEmpty(runnableEntity.MinimumStartInterval))
