@@ -283,9 +283,9 @@ namespace Alea.Common.Other
         #endregion
 
         #region AlRunBatchConverterToArxmlInfo
-        public const string InformationPrepareArxmImport = "Information: Prepare Arxml Import of {0}...";
+        public const string InformationPrepareArxmlImport = "Information: Prepare Arxml Import of {0}...";
         public const string InformationPrepareRequirementsImport = "Information: Prepare Import/Sync-in of {0}...";
-        public const string InformationPrepareArxmExport = "Information: Prepare Arxml Export...";
+        public const string InformationPrepareArxmlExport = "Information: Prepare Arxml Export...";
         public const string InformationCreatePackagesAndElements = "Information: Create Arxml-Packages and Arxml-Elements...";
         public const string InformationCreateALRteXmlFile = "Information: Create ALRteXml file...";
         public const string InformationWriteArxmlFilesToDisk = "Information: Write .arxml files to disk (\"{0}\")...";
@@ -358,15 +358,15 @@ namespace Alea.Common.Other
         #endregion
 
         #region AleaDataConstrFromArxml
-        public const string WarningDataconstrHasNoContraintsSpecified = "Warning: Data constr. {0} has no constraints specified. ";
-        public const string WarningDataconstrHasMoreThanOneContraintSpecified = "Warning: Data constr. {0} has more than one constraint specified. This is not supported by Alea. ";
+        public const string WarningDataconstrHasNoConstraintsSpecified = "Warning: Data constr. {0} has no constraints specified. ";
+        public const string WarningDataconstrHasMoreThanOneConstraintSpecified = "Warning: Data constr. {0} has more than one constraint specified. This is not supported by Alea. ";
         public const string WarningDataconstrUnitNotSupported = "Warning: Data constr. {0} has a reference to a unit ({1}). This is not supported by Alea. ";
         public const string WarningCompuScaleBitMaskLowerLimitOtherThanUpperLimitNotSupported = "Warning: CompuMethod {0}, which is of type BitfieldTextTable has a COMPU-SCALE with a LOWER-LIMIT different than the UPPER-LIMIT. This is not supported by Alea. ";
         #endregion
 
         #region AleaDataconstrToArxml
         public const string WarningDataconstrNeitherPhysicalNorInternal = "Warning: The DATA-CONSTR \"{0}\" has neither physical nor internal constraints specified. ";
-        public const string WarningDataconstrScleConstrsNotSupported = "Warning: The DATA-CONSTR \"{0}\" has SCALE-CONSTRS specified. This is not supported by Alea. ";
+        public const string WarningDataconstrScaleConstrsNotSupported = "Warning: The DATA-CONSTR \"{0}\" has SCALE-CONSTRS specified. This is not supported by Alea. ";
         #endregion
 
         #region AleaApplicationPrimitiveDataTypeToArxml
@@ -645,10 +645,10 @@ namespace Alea.Common.Other
         public const string ALRteXmlAttributeNameCycleTime = "CycleTime";
         public const string ALRteXmlAttributeNamePrimitiveType = "PrimitiveType";
         public const string ALRteXmlAttributeNameTriggerPort = "TriggerPort";
-        public const string ALRteXmlAttributeValuePriortiyHH = "HH";
-        public const string ALRteXmlAttributeValuePriortiyHL = "HL";
-        public const string ALRteXmlAttributeValuePriortiyLH = "LH";
-        public const string ALRteXmlAttributeValuePriortiyLL = "LL";
+        public const string ALRteXmlAttributeValuePriorityHH = "HH";
+        public const string ALRteXmlAttributeValuePriorityHL = "HL";
+        public const string ALRteXmlAttributeValuePriorityLH = "LH";
+        public const string ALRteXmlAttributeValuePriorityLL = "LL";
         #endregion
 
         #region Tagged value values
@@ -833,9 +833,9 @@ namespace Alea.Common.Other
         public const string DefaultRteCfgInclude = "RteCommonTypes.h";
         public const string ParameterDirectionOut = "out";
         public const string RteCallWritePrefix = "Rte_Write_";
-        public const string RteCallWriteFormater = "Rte_Write_{0}_{1}";
+        public const string RteCallWriteFormatter = "Rte_Write_{0}_{1}";
         public const string RteCallReadPrefix = "Rte_Read_";
-        public const string RteCallReadFormater = "Rte_Read_{0}_{1}";
+        public const string RteCallReadFormatter = "Rte_Read_{0}_{1}";
         public const string DataMappingIndexFormat = "D3";
         public const string CompuMethodOffsetDefault = "0";
         public const string CompuMethodFactorDefault = "1";
@@ -848,7 +848,7 @@ namespace Alea.Common.Other
         public const string PredefinedDevPath = "Predefined_DEV";
         public const string MicrosarPath = "MICROSAR";
         public const string AutosarPlatformPath = "AUTOSAR_Platform";
-        public const string DataReceivePointByAruments = "DATA-RECEIVE-POINT-BY-ARGUMENTS";
+        public const string DataReceivePointByArguments = "DATA-RECEIVE-POINT-BY-ARGUMENTS";
         public const string DataSendPoints = "DATA-SEND-POINTS";
         public const int EaConsoleElementMask = 268435456;
         public const int EaConsoleMethodMask = 536870912;
@@ -866,7 +866,7 @@ namespace Alea.Common.Other
         public const string CompuScaleLowerUpperLimitSeparator = "to";
         public const string Space = " ";
         public const string Empty = "";
-        public const string AbsolutPathDistinctiveMark = ":\\";
+        public const string AbsolutePathDistinctiveMark = ":\\";
         public const string Backslash = "\\";
         public const string DoubleBackslash = "\\\\";
         public const string CrLf = "\r\n";
@@ -875,7 +875,7 @@ namespace Alea.Common.Other
         public const char Comma = ',';
         public const string TwoDoubleQuotationMarks = "\"\"";
         public const string Underscore = "_";
-        public const char PossibleErrorSeperator = ',';
+        public const char PossibleErrorSeparator = ',';
         public const char DoubleQuotationMark = '"';
         public const string CalibrationAccessNotAccessibleArxml = "NOT-ACCESSIBLE";
         public const string OpenBracket = "(";
@@ -948,9 +948,9 @@ namespace Alea.Common.Other
         public const string CheckerReportNoErrorsPlaceholder = "<NumberOfErrors>";
         public const string CheckerReportNoWarningsPlaceholder = "<NumerOfWarnings>";
         public const string CheckerReportNoInformationsPlaceholder = "<NumerOfInformations>";
-        public const string CheckerReporNoErros = "No error findings. ";
-        public const string CheckerReporNoWarnings = "No warning findings. ";
-        public const string CheckerReporNoInformations = "No information findings. ";
+        public const string CheckerReportNoErrors = "No error findings. ";
+        public const string CheckerReportNoWarnings = "No warning findings. ";
+        public const string CheckerReportNoInformations = "No information findings. ";
         public const string CheckerReportMessageFormat = "The {0} {1} {2}";
         #endregion
 

@@ -20,7 +20,7 @@ namespace Alea.UseCases.Import.ImportArxml
             if (string.IsNullOrEmpty(filePath)) return;
 
             EaConsole.Init(eaRepository, Constants.ActivityImportArxmlFile);
-            EaConsole.Output(string.Format(Constants.InformationPrepareArxmImport, filePath));
+            EaConsole.Output(string.Format(Constants.InformationPrepareArxmlImport, filePath));
 
             var dialog = new DlgImportArxmlFile(filePath, eaPackage, eaRepository);
             if (dialog.ShowDialog(ProcessTools.GetMainWindow()) != DialogResult.OK)
