@@ -81,11 +81,7 @@ namespace Alea.Common.EaTools
         }
 
         internal static void CreateNewTaggedValueUuid(EA.Attribute eaAttribute, string uuid) {
-            if (uuid == null) {
-                SetTaggedValue(eaAttribute, "Uuid", "Uuid not set", true);
-                return;
-            }
-            SetTaggedValue(eaAttribute, "Uuid", uuid, true);
+            SetUuid(eaAttribute, uuid);
         }
     }
 }
