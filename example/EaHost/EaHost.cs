@@ -99,7 +99,7 @@ namespace EaHost
             _tree.Nodes.Clear();
             foreach (Package model in _repository.Models) _tree.Nodes.Add(PackageNode(model));
             _tree.ExpandAll();
-            _tree.SelectedNode = Find(_tree.Nodes, selected);
+            _tree.SelectedNode = selected == null ? null : Find(_tree.Nodes, selected);
             _tree.EndUpdate();
             RefreshDiagram();
         }
