@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog (the Windows folder picker):
 // hands on to a small WinForms folder choice, a text box in which the path is typed, with OK and Cancel.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,7 +8,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 {
     public enum CommonFileDialogResult { None = 0, Ok = 1, Cancel = 2 }
 
-    public class CommonOpenFileDialog
+    public class CommonOpenFileDialog : IDisposable
     {
         public string Title { get; set; }
         public bool IsFolderPicker { get; set; }
@@ -27,5 +28,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
                 return CommonFileDialogResult.Ok;
             }
         }
+
+        public void Dispose() { }
     }
 }

@@ -106,7 +106,7 @@ namespace Alea.Common.EaTools
                 }
 
             }
-            eaElement.Elements.Refresh();
+            eaElement.Methods.Refresh();
             return existingMethods;
         }
 

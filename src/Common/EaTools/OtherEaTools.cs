@@ -90,7 +90,7 @@ namespace Alea.Common.EaTools {
             return null;
         }
         public static string SelectTargetFolder(RecentFolder recentFolder) {
-            CommonOpenFileDialog folderBrowserDialog = new CommonOpenFileDialog();
+            using CommonOpenFileDialog folderBrowserDialog = new CommonOpenFileDialog();
             folderBrowserDialog.Title = "Select the export folder";
             folderBrowserDialog.IsFolderPicker = true;
             switch (recentFolder) {
