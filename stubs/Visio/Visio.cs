@@ -10,14 +10,20 @@ namespace Microsoft.Office.Interop.Visio
 {
     public class Application
     {
-        public Documents Documents { get; } = new Documents();
+        public Application() { Documents = new Documents(this); }
+
+        public Documents Documents { get; }
 
         public void Quit() { }
     }
 
     public class Documents
     {
-        public Document Open(string FileName) => new Document(FileName);
+        private readonly Application application;
+
+        internal Documents(Application application) { this.application = application; }
+
+        public Document Open(string FileName) => new Document(FileName) { Application = application };
     }
 
     public class Document
@@ -31,6 +37,10 @@ namespace Microsoft.Office.Interop.Visio
         }
 
         public List<Page> Pages { get; }
+
+        public Application Application { get; internal set; }
+
+        public void Close() { }
 
         public void Save() => new XDocument(new XElement("VisioDocument", Pages.Select(p => p.ToXml()))).Save(path);
 

@@ -65,6 +65,31 @@ namespace Alea.Tests
             Assert.Contains("The Alea::Software Requirement SWR1 is not realized.", text);
             Assert.Contains("The Alea::Data Constr. Dc Bad does contain a \" \".", text);
             Assert.DoesNotContain("<", text);
+
+            // A report that can't be saved is an error, not a saved report.
+            File.Delete(report);
+            Directory.CreateDirectory(report);
+            try { MainTests.Click(repository, Constants.menuItemCheckProject); }
+            finally { Directory.Delete(report); }
+            Assert.Contains("Error: Checker report generation failed.", repository.GetOutput("Alea"));
+            Assert.DoesNotContain("Saved Checker Report", repository.GetOutput("Alea"));
+        }
+
+        [Fact]
+        public void ARunnablesPrefixIsCheckedForTheSoftwareElementsOfOwnSuppliersOnly()
+        {
+            var repository = ImportArxmlTests.Import(TestModel.Open(ImportArxmlTests.Model), ArXmlModelTests.DataFile("AllKinds.arxml"));
+            var swc = ImportArxmlTests.Find(repository, "ComponentTypes", "ctaaSpeedo");
+            ImportArxmlTests.Child(swc, "rpCyclic").Name = "Cyclic";
+            string[] PrefixFindings(string supplier)
+            {
+                EaElementTools.SetTaggedValue(swc, "Supplier", supplier, ReportMode.DontReport);
+                Checker.InternalCheckEaElements(new[] { swc }.ToList(), repository, AbortMode.Abort);
+                return FindingManager.CheckerFindings.Where(f => f.EaElement.Name == "Cyclic" && f.Message.Contains("prefix")).Select(f => f.Message).ToArray();
+            }
+
+            Assert.Empty(PrefixFindings("BMW"));
+            Assert.Equal(new[] { "has the wrong or no prefix. The correct prefix is rp. " }, PrefixFindings(Constants.SupplierAL));
         }
 
         [Fact]

@@ -80,6 +80,10 @@ namespace Alea.Tests
             Assert.True(csv.Load(TestModel.WriteTemp("unquoted.csv", "C,\"x\",1,2\r\n,D,\r\n")));
             Assert.Equal(new[] { "C", "x", "1", "2" }, csv.Data[2]);
             Assert.Equal(new[] { "", "D", "" }, csv.Data[3]);
+            // A last row without its line end.
+            Assert.True(csv.Load(TestModel.WriteTemp("last.csv", "E,\"F\"\r\nG,H")));
+            Assert.Equal(new[] { "E", "F" }, csv.Data[4]);
+            Assert.Equal(new[] { "G", "H" }, csv.Data[5]);
             Assert.False(new DoorsSwrsCsv().Load(TestModel.WriteTemp("empty.csv", "")));
         }
 

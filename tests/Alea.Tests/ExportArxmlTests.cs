@@ -81,6 +81,21 @@ namespace Alea.Tests
         }
 
         [Fact]
+        public void APossibleErrorWithoutCodeAndAModeSwitchInterfaceWithoutModeGroupExport()
+        {
+            var repository = Imported();
+            ImportArxmlTests.Find(repository, "PortInterfaces", "ptacsCalc").Attributes.AddNew("Underflow", string.Empty);
+            Element modeSwitchInterface = TestModel.Package(repository, "PortInterfaces").Elements.AddNew("ptmsNew", "Alea::Mode Sw. Itf.");
+            Element port = ImportArxmlTests.Find(repository, "ComponentTypes", "ctaaSpeedo").Elements.AddNew("ppareNew", "Alea::Receiver Port");
+            port.ConnectEaElements(modeSwitchInterface, "Usage");
+
+            var folder = Export(repository, Constants.menuItemGenerateArxmlFilesFromProject);
+
+            Assert.Contains("Information: Export successfully finished", repository.GetOutput("Alea"));
+            Assert.Contains("<ERROR-CODE>0</ERROR-CODE>", File.ReadAllText(Path.Combine(folder, "AllKinds.arxml")));
+        }
+
+        [Fact]
         public void TheExportStopsAndWritesNothingWhenTheCheckFindsAnError()
         {
             var invalid = TestModel.WriteTemp("Invalid.arxml", File.ReadAllText(ArXmlModelTests.DataFile("AllKinds.arxml"))

@@ -89,6 +89,22 @@ namespace Alea.Tests
         }
 
         [Fact]
+        public void ABitfieldScaleNeedsNoUpperLimitAndASecondImportClearsTheByteOrderThatWentAway()
+        {
+            var repository = Import(TestModel.Open(Model), TestModel.WriteTemp("First.arxml", File.ReadAllText(ArXmlModelTests.DataFile("AllKinds.arxml"))
+                .Replace("<NATIVE-DECLARATION>", "<BYTE-ORDER>MOST-SIGNIFICANT-BYTE-LAST</BYTE-ORDER><NATIVE-DECLARATION>")
+                .Replace("<CATEGORY>LINEAR</CATEGORY>", "<CATEGORY>BITFIELD_TEXTTABLE</CATEGORY>")
+                .Replace("<UPPER-LIMIT INTERVAL-TYPE=\"OPEN\">255</UPPER-LIMIT>", "")));
+            Assert.Contains("Information: Import successfully finished.", repository.GetOutput("Alea"));
+            Assert.Equal("0", ((EA.Attribute)Find(repository, "DataTypes", "CmSpeed").Attributes.GetAt(0)).GetTaggedValueValue("Decimal Value"));
+            Assert.Equal("Intel", Find(repository, "DataTypes", "uint8").GetTaggedValueValue("Byte Order"));
+
+            Import(repository, ArXmlModelTests.DataFile("AllKinds.arxml"));
+
+            Assert.Equal("", Find(repository, "DataTypes", "uint8").GetTaggedValueValue("Byte Order"));
+        }
+
+        [Fact]
         public void AnElementFoundByUuidKeepsItsIdAfterARename()
         {
             var repository = Import(TestModel.Open(Model), ArXmlModelTests.DataFile("AllKinds.arxml"));

@@ -42,6 +42,7 @@ namespace Alea.Tests
 
             Assert.True(File.Exists(target));
             Assert.Equal(target, repository.ConnectionString);
+            Assert.Equal(Path.GetDirectoryName(target), Alea.Properties.Settings.Default.NewModelRecentFolder);
             Assert.Contains("Create new model from template", repository.GetOutput("Alea"));
         }
     

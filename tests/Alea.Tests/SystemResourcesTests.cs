@@ -75,6 +75,7 @@ namespace Alea.Tests
 
                 Assert.False(File.Exists(target));
                 Assert.Contains($"Error: File {template} is not existing. ", repository.GetOutput("Alea"));
+                Assert.DoesNotContain("successfully finished", repository.GetOutput("Alea"));
             }
             finally
             {

@@ -91,11 +91,15 @@ namespace Alea.Tests
 
             var application = TestModel.Package(repository, "Application");
             application.Elements.DeleteAt((short)application.Elements.Cast<Element>().ToList().FindIndex(e => e.Name == "ctaaOther"), true);
+            EaElementTools.SetTaggedValue(ImportArxmlTests.Find(repository, "Application", "Mcu"), "Supplier", "AL", ReportMode.DontReport);
             var second = Synchronize(repository, folder);
 
             Assert.Null(Shape(second, "Application", otherShape));
             Assert.Equal(3, second.Elements("Page").First().Elements("Shape").Count(s => s.Attribute("Name").Value.StartsWith("Swe_")));
             Assert.Contains(second.Descendants("Cell"), c => (string)c.Attribute("FormulaU") == "99 mm");
+            // The legend keeps the suppliers that are left.
+            Assert.Null(Shape(second, "Application", "Legend_BMW"));
+            Assert.NotNull(Shape(second, "Application", "Legend_AL"));
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 return;
             }
 
-            DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, eaElements, eaRepository, null);
+            using DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, eaElements, eaRepository, null);
             DialogResult result = dlg.ShowDialog(ProcessTools.GetMainWindow());
 
             if (result != DialogResult.OK) return;
@@ -83,7 +83,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             EaConsole.Init(eaRepository, "Export EA-Package to Arxml file");
 
-            DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedEaPackage, Constants.stereotypesForExport);
+            using DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedEaPackage, Constants.stereotypesForExport);
             DialogResult collectResult = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
 
             if (collectResult != DialogResult.OK) return;
@@ -96,7 +96,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 return;
             }
 
-            DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, dlgWaitForCollect.FoundEaElements, eaRepository, selectedEaPackage);
+            using DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, dlgWaitForCollect.FoundEaElements, eaRepository, selectedEaPackage);
             DialogResult result = dlg.ShowDialog(ProcessTools.GetMainWindow());
 
             if (result != DialogResult.OK) return;
@@ -119,7 +119,7 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             EaConsole.Init(eaRepository, "Export project to Arxml file");
 
-            DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedProject, Constants.stereotypesForExport);
+            using DlgWaitForCollect dlgWaitForCollect = new DlgWaitForCollect(selectedProject, Constants.stereotypesForExport);
             DialogResult collectResult = dlgWaitForCollect.ShowDialog(ProcessTools.GetMainWindow());
 
             if (collectResult != DialogResult.OK) return;
@@ -132,7 +132,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                 return;
             }
 
-            DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, dlgWaitForCollect.FoundEaElements, eaRepository, selectedProject);
+            using DlgArxmlExport dlg = new DlgArxmlExport(targetFolder, dlgWaitForCollect.FoundEaElements, eaRepository, selectedProject);
             DialogResult result = dlg.ShowDialog(ProcessTools.GetMainWindow());
 
             if (result != DialogResult.OK) return;

@@ -84,7 +84,7 @@ namespace Alea.UseCases.Export.ExportToArxml
           }
 
           // Error code.
-          applicationError.ErrorCode = int.Parse(eaAttribute.Default);
+          applicationError.ErrorCode = int.TryParse(eaAttribute.Default, out int errorCode) ? errorCode : 0;
 
           // UUID
           applicationError.UUID = EaAttributeTools.GetUuid(eaAttribute);

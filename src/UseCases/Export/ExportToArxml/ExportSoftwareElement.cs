@@ -191,7 +191,10 @@ namespace Alea.UseCases.Export.ExportToArxml
                         Reference reference = new Reference();
                         operationInvokedEvent.OperationIRef.TargetProvidedOperationRef = reference;
                         reference.Dest = "CLIENT-SERVER-OPERATION";
-                        reference.Text =linkedEaElementConnectorInfo.FullPath + "/" + linkedEaElementInfo.ConnectorName;
+                        if (linkedEaElementConnectorInfo != null)
+                        {
+                            reference.Text = linkedEaElementConnectorInfo.FullPath + "/" + linkedEaElementInfo.ConnectorName;
+                        }
                     }
                 }
             }
@@ -256,7 +259,8 @@ namespace Alea.UseCases.Export.ExportToArxml
             ExportCommon.AddBaseProperties(timingEvent, eaElement);
 
             var linkedElement = eaElement.GetLinkedEaElementInfo(eaRepository, "Alea::Runnable");
-            timingEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
+            if (linkedElement != null)
+                timingEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
 
             timingEvent.Period = EaElementTools.GetTaggedValueValue(eaElement, "Period [s]");
         }
@@ -274,7 +278,8 @@ namespace Alea.UseCases.Export.ExportToArxml
             ExportCommon.AddBaseProperties(initEvent, eaElement);
 
             var linkedElement = eaElement.GetLinkedEaElementInfo(eaRepository, "Alea::Runnable");
-            initEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
+            if (linkedElement != null)
+                initEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
         }
 
         static void AddPort(EA.Element eaPort, List<PortPrototypeBase> ports, EA.Repository eaRepository)
@@ -335,8 +340,11 @@ namespace Alea.UseCases.Export.ExportToArxml
                     rPortPrototype.RequiredComSpecs.Add(modeSwitchReceiverComSpec);
                     modeSwitchReceiverComSpec.EnhancedModeApi = "true";
 
-                    EA.Attribute connectedDeclaration = linkedElement.EaElement.Attributes.GetAt(0);
-                    modeSwitchReceiverComSpec.ModeGroupRef.Text = linkedElement.FullPath + "/" + connectedDeclaration.Name;
+                    if (linkedElement.EaElement.Attributes.Count > 0)
+                    {
+                        EA.Attribute connectedDeclaration = linkedElement.EaElement.Attributes.GetAt(0);
+                        modeSwitchReceiverComSpec.ModeGroupRef.Text = linkedElement.FullPath + "/" + connectedDeclaration.Name;
+                    }
                     rPortPrototype.RequiredInterfaceTref.Dest = "MODE-SWITCH-INTERFACE";
                 }
                 else if (eaPort.FQStereotype == "Alea::Receiver Port")
@@ -580,7 +588,7 @@ namespace Alea.UseCases.Export.ExportToArxml
         static void AddDataReceivePoint(EA.Element eaDataReceivePoint, RunnableEntity runnableEntity, EA.Repository eaRepository)
         {
             var linkedEaElement = eaDataReceivePoint.GetUsedEaElementInfo("Alea::Receiver Port", eaRepository);
-            var linkedEaElementSRPortIntf = linkedEaElement.EaElement.GetUsedEaElementInfo("Alea::S/R Port Itf.", eaRepository);
+            var linkedEaElementSRPortIntf = linkedEaElement?.EaElement.GetUsedEaElementInfo("Alea::S/R Port Itf.", eaRepository);
 
             if (runnableEntity.DataReceivePointByArguments == null)
             {
@@ -592,7 +600,12 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             ExportCommon.AddBaseProperties(variableAccess, eaDataReceivePoint);
 
-            variableAccess.AccessedVariable.AutosarVariableIref.PortPrototypeRef.Text = linkedEaElement.FullPath;
+            variableAccess.AccessedVariable.AutosarVariableIref.PortPrototypeRef.Text = linkedEaElement?.FullPath;
+            if (linkedEaElement == null)
+            {
+                return;
+            }
+
             if(!string.IsNullOrEmpty(linkedEaElement.ConnectorName))
             {
                 variableAccess.ShortName = string.Format("REC_{0}_{1}", linkedEaElement.EaElement.Name, linkedEaElement.ConnectorName);
@@ -602,7 +615,7 @@ namespace Alea.UseCases.Export.ExportToArxml
                     variableAccess.AccessedVariable.AutosarVariableIref.TargetDataPrototypeRef.Text = linkedEaElementSRPortIntf.FullPath + "/" + linkedEaElement.ConnectorName;
                 }
             }
-            else
+            else if (linkedEaElementSRPortIntf != null)
             {
                 var names = linkedEaElementSRPortIntf.EaElement.GetAttributeNames();
                 variableAccess.ShortName = string.Format("REC_{0}_{1}", linkedEaElement.EaElement.Name, names[0]);

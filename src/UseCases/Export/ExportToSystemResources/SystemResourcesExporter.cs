@@ -25,9 +25,10 @@ namespace Alea.UseCases.Export.ExportToSystemResources
 
             EaConsole.Init(eaRepository, "Export to System Resources (Excel)");
 
-            SaveToExcelFile(eaProject);
-
-            EaConsole.Output($@"Information: Export to SystemResources.xlsx successfully finished. ");
+            if (SaveToExcelFile(eaProject))
+            {
+                EaConsole.Output($@"Information: Export to SystemResources.xlsx successfully finished. ");
+            }
             EaConsole.EndLogFileInfo();
         }
 
@@ -65,15 +66,22 @@ namespace Alea.UseCases.Export.ExportToSystemResources
             return dialog.FileName;
         }
 
-        private static void SaveToExcelFile(Package eaProject)
+        private static bool SaveToExcelFile(Package eaProject)
         {
             var filePath = GetFilePath();
             if (String.IsNullOrEmpty(filePath))
             {
-                return;
+                return false;
             }
 
             EaConsole.Output($@"Information: Export to {filePath}...");
+
+            var templateFilePath = Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "SystemResources.xltx");
+            if (!File.Exists(templateFilePath))
+            {
+                EaConsole.Output($@"Error: File {templateFilePath} is not existing. ");
+                return false;
+            }
 
             FileSystemTools.DeleteFileIfExists(filePath);
 
@@ -81,61 +89,64 @@ namespace Alea.UseCases.Export.ExportToSystemResources
 
             if (excelApp == null)
             {
-                return;
+                return false;
             }
 
-            var templateFilePath = Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "SystemResources.xltx");
-            if (!File.Exists(templateFilePath))
+            Excel.Workbook workbook = null;
+            try
             {
-                EaConsole.Output($@"Error: File {templateFilePath} is not existing. ");
-                return;
-            }
-
-            var workbook = excelApp.Workbooks.Open(templateFilePath, Type.Missing,
+                workbook = excelApp.Workbooks.Open(templateFilePath, Type.Missing,
                                                    false, Type.Missing, Type.Missing, Type.Missing,
                                                    Type.Missing, Type.Missing, Type.Missing, true,
                                                    Type.Missing, Type.Missing, Type.Missing,
                                                    Type.Missing, Type.Missing);
-            Excel.Worksheet worksheet = workbook.Sheets[Constants.ExcelSheetOfMemoryComponentDesign];
-            worksheet.Activate();
+                Excel.Worksheet worksheet = workbook.Sheets[Constants.ExcelSheetOfMemoryComponentDesign];
+                worksheet.Activate();
 
-            var applicationPackage = FindPackage.FindByStereotype("Application", eaProject);
-            var bootloaderPackage = FindPackage.FindByStereotype("Bootloader", eaProject);
+                var applicationPackage = FindPackage.FindByStereotype("Application", eaProject);
+                var bootloaderPackage = FindPackage.FindByStereotype("Bootloader", eaProject);
 
-            List<Element> eaApplicationSoftwareElements = null;
-            List<Element> eaBootloaderSoftwareElements = null;
+                List<Element> eaApplicationSoftwareElements = null;
+                List<Element> eaBootloaderSoftwareElements = null;
 
-            if (applicationPackage == null)
-            {
-                EaConsole.Output($@"Warning: The Application package was not found inside project ""{eaProject.Name}"". ", eaProject);
+                if (applicationPackage == null)
+                {
+                    EaConsole.Output($@"Warning: The Application package was not found inside project ""{eaProject.Name}"". ", eaProject);
+                }
+                else
+                {
+                    eaApplicationSoftwareElements = FindElement.FindAll(applicationPackage, "Alea::Software Element");
+                }
+
+                if (bootloaderPackage == null)
+                {
+                    EaConsole.Output($@"Warning: The Bootloader package was not found inside project ""{eaProject.Name}"". ", eaProject);
+                }
+                else
+                {
+                    eaBootloaderSoftwareElements = FindElement.FindAll(bootloaderPackage, "Alea::Software Element");
+                }
+
+                WriteSoftwareElements(eaApplicationSoftwareElements, eaBootloaderSoftwareElements, worksheet);
+                WriteProjectName(eaProject.Name, worksheet);
+                WriteDateGenerated(worksheet);
+                workbook.SaveAs(filePath, Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing,
+                                Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing,
+                                Type.Missing, Type.Missing);
             }
-            else
+            finally
             {
-                eaApplicationSoftwareElements = FindElement.FindAll(applicationPackage, "Alea::Software Element");
+                if (workbook != null)
+                {
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                    if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
+                }
+                excelApp.Quit();
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
-
-            if (bootloaderPackage == null)
-            {
-                EaConsole.Output($@"Warning: The Bootloader package was not found inside project ""{eaProject.Name}"". ", eaProject);
-            }
-            else
-            {
-                eaBootloaderSoftwareElements = FindElement.FindAll(bootloaderPackage, "Alea::Software Element");
-            }
-
-            WriteSoftwareElements(eaApplicationSoftwareElements, eaBootloaderSoftwareElements, worksheet);
-            WriteProjectName(eaProject.Name, worksheet);
-            WriteDateGenerated(worksheet);
-            workbook.SaveAs(filePath, Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, Type.Missing,
-                            Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing,
-                            Type.Missing, Type.Missing);
-            workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-
-            if (Marshal.IsComObject(workbook)) Marshal.ReleaseComObject(workbook);
-            excelApp.Quit();
-            if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
 
             Process.Start("Excel", $"\"{filePath}\"");
+            return true;
         }
 
         private static void WriteDateGenerated(Excel.Worksheet worksheet)

@@ -72,26 +72,34 @@ namespace Alea.UseCases.Export.ExportToVisio
                 return;
             }
 
-            var visioPage = GetPageByName("Application", visioDocument);
-            if (visioPage == null)
+            try
             {
-                EaConsole.Output($"Warning: Visio page Application not found. Skipping synchronization of Application. ");
-            }
-            else if (!UpdatePage(visioPage, eaApplicationSoftwareElements, eaProject.Name))
-            {
-                ShowFailedMessageBox();
-                return;
-            }
+                var visioPage = GetPageByName("Application", visioDocument);
+                if (visioPage == null)
+                {
+                    EaConsole.Output($"Warning: Visio page Application not found. Skipping synchronization of Application. ");
+                }
+                else if (!UpdatePage(visioPage, eaApplicationSoftwareElements, eaProject.Name))
+                {
+                    ShowFailedMessageBox();
+                    return;
+                }
 
-            var visioPageBootloader = GetPageByName("Bootloader", visioDocument);
-            if (visioPageBootloader != null && !UpdatePage(visioPageBootloader, eaBootloaderSoftwareElements, eaProject.Name))
-            {
-                ShowFailedMessageBox();
-                return;
-            }
+                var visioPageBootloader = GetPageByName("Bootloader", visioDocument);
+                if (visioPageBootloader != null && !UpdatePage(visioPageBootloader, eaBootloaderSoftwareElements, eaProject.Name))
+                {
+                    ShowFailedMessageBox();
+                    return;
+                }
 
-            EaConsole.Output($@"Information: Save and close Visio file {filePath}...");
-            visioDocument.Save();
+                EaConsole.Output($@"Information: Save and close Visio file {filePath}...");
+                visioDocument.Save();
+            }
+            finally
+            {
+                visioDocument.Close();
+                visioDocument.Application.Quit();
+            }
             EaConsole.Output($@"Information: Synchronization successfully finished. ");
             EaConsole.EndLogFileInfo();
         }
@@ -209,6 +217,14 @@ namespace Alea.UseCases.Export.ExportToVisio
                 SetShapeTextColor(shape, shapeColors.TextColor);
 
                 i++;
+            }
+
+            foreach (var existingShapeByName in existingShapesByName)
+            {
+                if (!suppliers.Contains(existingShapeByName.Key.Substring("Legend_".Length)))
+                {
+                    existingShapeByName.Value.Delete();
+                }
             }
 
             var legendBoxShape = FindExistingShape(page, "LegendBox");

@@ -17,7 +17,7 @@ namespace Alea.UseCases.Import.ImportALRteXml
 
             EaConsole.Init(eaRepository, "Import ALRteXml file");
 
-            var dialog = new DlgImportALRteXmlFile(filePath, eaPackage, eaRepository);
+            using var dialog = new DlgImportALRteXmlFile(filePath, eaPackage, eaRepository);
             if (dialog.ShowDialog(ProcessTools.GetMainWindow()) != DialogResult.OK)
                 return;
 

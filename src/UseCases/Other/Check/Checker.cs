@@ -36,7 +36,7 @@ namespace Alea.UseCases.Other.Check
 			EaConsole.Init(eaRepository, "Check EA-Package");
 			EaElementLink.ClearCache();
 
-			var dlg = new Common.EaTools.Finders.DlgWaitForCollect(EaPackageTools.GetSelectedPackage(eaRepository), Constants.stereotypesForCheck);
+			using var dlg = new Common.EaTools.Finders.DlgWaitForCollect(EaPackageTools.GetSelectedPackage(eaRepository), Constants.stereotypesForCheck);
 			if ( dlg.ShowDialog( Common.SystemTools.ProcessTools.GetMainWindow()) != System.Windows.Forms.DialogResult.OK )
 			{
 				return;
@@ -79,7 +79,7 @@ namespace Alea.UseCases.Other.Check
 				EaConsole.Output(string.Format("Information: Checking {0} EA-Elements...", eaElements.Count));
 			}
 
-			var dlg = new DlgWaitForChecker(eaElements, eaRepository, abortMode);
+			using var dlg = new DlgWaitForChecker(eaElements, eaRepository, abortMode);
 			dlg.ShowDialog(Common.SystemTools.ProcessTools.GetMainWindow());
 
 			PrintResult();

@@ -31,6 +31,7 @@ namespace Alea.UseCases.Other.Check
 				wordDocument.SaveAs(
 					FileName:targetPath,
 					FileFormat:Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatPDF);
+				EaConsole.Output(string.Format("Information: Saved Checker Report to \"{0}\" (double click to open). ", targetPath));
 			}
 			catch (Exception ex)
 			{
@@ -48,7 +49,6 @@ namespace Alea.UseCases.Other.Check
 				}
 				GC.Collect();
 			}
-			EaConsole.Output(string.Format("Information: Saved Checker Report to \"{0}\" (double click to open). ", targetPath));
 		}
 
 		private static void ModifyContent(Microsoft.Office.Interop.Word.Application word, string projectName, int numberOfCheckedElements)

@@ -25,7 +25,7 @@ namespace Alea.UseCases.Other.Model
 
 			EaConsole.Init(eaRepository, "Create new model from template");
 
-			Alea.Properties.Settings.Default.NewModelRecentFolder = saveFileDialog.FileName;
+			Alea.Properties.Settings.Default.NewModelRecentFolder = System.IO.Path.GetDirectoryName(saveFileDialog.FileName);
 			Alea.Properties.Settings.Default.Save();
 
 			var source = System.IO.Path.Combine(AssemblyTools.GetCurrentAssemblyDirectory(), "Resources", "AleaModelTemplate.qea");

@@ -24,6 +24,7 @@ namespace Alea.UseCases.Sync.SyncDoorsSwrs {
         }
 
         private void ParseCsv(string text) {
+            if (!text.EndsWith("\r\n")) text += "\r\n";
             int i = 0;
             StartType start = StartType.StartQuoted;
             int csvStart = -1;

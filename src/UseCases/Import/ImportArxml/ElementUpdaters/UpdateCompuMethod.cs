@@ -158,7 +158,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                 case "BitfieldTextTable":
                     eaAttribute.Default = compuScale.Mask;
 
-                    if (compuScale.LowerLimit.Text != compuScale.UpperLimit.Text)
+                    if (compuScale.LowerLimit != null && compuScale.UpperLimit != null && compuScale.LowerLimit.Text != compuScale.UpperLimit.Text)
                     {
                         Alea.Common.EaTools.EaConsole.Output(
                             string.Format(
@@ -168,7 +168,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
                     }
 
                     Alea.Common.EaTools.EaAttributeTools.CreateNewTaggedValue(
-                        eaAttribute, "Decimal Value", compuScale.LowerLimit.Text);
+                        eaAttribute, "Decimal Value", compuScale.LowerLimit?.Text ?? string.Empty);
 
                     break;
             }

@@ -52,7 +52,7 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
         private void AddNewEaDataMapsSubElements(Element eaElement, int count)
         {
             for (var i = 0; i < count; i++)
-                eaElement.Elements.AddNew(string.Format("DataMap{0}", count.ToString("D3")), "Alea::Data Type Map").Update();
+                eaElement.Elements.AddNew(string.Format("DataMap{0}", i.ToString("D3")), "Alea::Data Type Map").Update();
 
             eaElement.Elements.Refresh();
         }

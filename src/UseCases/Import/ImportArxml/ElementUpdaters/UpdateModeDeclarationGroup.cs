@@ -65,11 +65,10 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
 
         private static void UpdateAttributes(Element eaElement, List<ArXml.ModeDeclaration> modeDeclarations)
         {
+            EaAttributeTools.RemoveAllAttributes(eaElement.Attributes);
             if (modeDeclarations != null)
             {
                 //Add attributes
-                EaAttributeTools.RemoveAllAttributes(eaElement.Attributes);
-
                 for (var index = 0; index < modeDeclarations.Count; index++)
                 {
                     var modeDeclaration = modeDeclarations[index];

@@ -24,6 +24,8 @@ namespace Alea.UseCases.Import.ImportArxml.ElementUpdaters
             if (!string.IsNullOrEmpty(swBaseType.ByteOrder))
                 EaElementTools.SetTaggedValue(eaElement, "Byte Order",
                     Constants.MapByteOrderFromArxmlToEa[swBaseType.ByteOrder], ReportMode.DontReport);
+            else
+                EaElementTools.SetTaggedValue(eaElement, "Byte Order", string.Empty, ReportMode.DontReport);
         }
 
         #endregion

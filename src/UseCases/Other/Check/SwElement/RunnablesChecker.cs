@@ -10,7 +10,7 @@ internal abstract class RunnablesChecker
 
     internal static void CheckRunnable(EA.Element eaRunnable, EA.Repository eaRepository, bool doNameCheck)
     {
-        CheckInvocationOfRunnable(eaRunnable, eaRepository);
+        CheckInvocationOfRunnable(eaRunnable, eaRepository, doNameCheck);
 
         foreach (EA.Element eaRunnableChild in eaRunnable.Elements)
         {
@@ -34,7 +34,7 @@ internal abstract class RunnablesChecker
 
     #region Methods: private
 
-    private static void CheckInvocationOfRunnable(EA.Element eaRunnable, EA.Repository eaRepository)
+    private static void CheckInvocationOfRunnable(EA.Element eaRunnable, EA.Repository eaRepository, bool doNameCheck)
     {
         List<EA.Element> eaLinkedEvents = Helpers.GetLinkedEvents(eaRunnable, eaRepository);
 
@@ -50,7 +50,10 @@ internal abstract class RunnablesChecker
             return;
         }
 
-        CheckPrefix(eaRunnable, eaLinkedEvents[0], eaRepository);
+        if (doNameCheck)
+        {
+            CheckPrefix(eaRunnable, eaLinkedEvents[0], eaRepository);
+        }
     }
 
     private static void CheckPrefix(EA.Element eaRunnable, EA.Element eaEvent, EA.Repository eaRepository)
