@@ -260,7 +260,9 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             var linkedElement = eaElement.GetLinkedEaElementInfo(eaRepository, "Alea::Runnable");
             if (linkedElement != null)
+            {
                 timingEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
+            }
 
             timingEvent.Period = EaElementTools.GetTaggedValueValue(eaElement, "Period [s]");
         }
@@ -279,7 +281,9 @@ namespace Alea.UseCases.Export.ExportToArxml
 
             var linkedElement = eaElement.GetLinkedEaElementInfo(eaRepository, "Alea::Runnable");
             if (linkedElement != null)
+            {
                 initEvent.StartOnEventRef.Text = string.Format("{0}/{1}/{2}", linkedElement.Path, swcInternalBehavior.ShortName, linkedElement.EaElement.Name);
+            }
         }
 
         static void AddPort(EA.Element eaPort, List<PortPrototypeBase> ports, EA.Repository eaRepository)
